@@ -1,0 +1,9 @@
+namespace IxriLin.PreRequisites
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    internal class MbsInstalledInformation
+    {
+    }
+}
