@@ -25,6 +25,11 @@ namespace IxriLin
         /// </summary>
         protected static System.Resources.ResourceManager Resources = new System.Resources.ResourceManager("IxriLin.L10N.Resources", System.Reflection.Assembly.GetExecutingAssembly());
 
+        /// <summary>
+        /// The English entry of the dialog languages, in the form of column 1 of GetAvailalbeLanguages.
+        /// </summary>
+        public static readonly string DialogLanguageEnglish = enmLangID.en_GB_1252.ToString();
+
 
         /// <summary>
         /// This function gets the localized strings from the resource file
@@ -218,10 +223,11 @@ namespace IxriLin
         /// <returns>Gives the language back. The value that is given back is the valid culture Info Field</returns>
         public static string SetApplicationLanguage(string languageID)
         {
-            // The culture name is an enum member name such as "de_AT_1252", or the raw input when
-            // it has five or more characters; CultureInfo throws CultureNotFoundException if that
-            // name is not a known culture.
-            CultureInfo c = new CultureInfo(AvailableLanguages(languageID, 0));
+            // An enum member name such as "de_AT_1252" gives the culture of its locale identifier;
+            // any other input of five or more characters is taken as a culture name, and
+            // CultureInfo throws CultureNotFoundException if that name is not a known culture.
+            string languageName = AvailableLanguages(languageID, 0);
+            CultureInfo c = Enum.IsDefined(typeof(enmLangID), languageName) ? new CultureInfo((int)Enum.Parse(typeof(enmLangID), languageName)) : new CultureInfo(languageName);
             // Only the UI culture of the current thread changes; CurrentCulture, and with it
             // number and date formatting, stays as it was.
             Thread.CurrentThread.CurrentUICulture = c;

@@ -1,5 +1,4 @@
 using System;
-using NetFwTypeLib;
 
 namespace IxriLin
 {

@@ -16,6 +16,8 @@ using IxriLin.OSInformation;
 using IxriLin.PreRequisites;
 using IxriLin.SupportObjects;
 using System.DirectoryServices;
+using System.Security.Principal;
+using IxriLin.OSInformation.DomainController;
 
 namespace IxriLin
 {
@@ -341,9 +343,9 @@ namespace IxriLin
             ConfigFileSettings configFileSettings = new ConfigFileSettings();
             List<string> tempRegistryKeys = new List<string>
                 {
-                    GetBasicRegistryHive() + configFileSettings.GetSingleUserSettingsNodeAppConfig("TempFileRenameOperations"),
-                    GetBasicRegistryHive() + configFileSettings.GetSingleUserSettingsNodeAppConfig("ActiveComputerName"),
-                    GetBasicRegistryHive() + configFileSettings.GetSingleUserSettingsNodeAppConfig("UpdateExecutableReboot")
+                    GetBasicRegistryHive() + configFileSettings.GetSingleUserSettingsNodeAppConfig("RegistryRebootRunOnce"),
+                    GetBasicRegistryHive() + configFileSettings.GetSingleUserSettingsNodeAppConfig("RegistryRebootRunServicesOnce"),
+                    GetBasicRegistryHive() + configFileSettings.GetSingleUserSettingsNodeAppConfig("RegistryRebootRunOnceEx")
                 };
             SqlServerInstanceDetector prereqChecker = new SqlServerInstanceDetector();
             // The machine hive is checked first, then the current user, then the generic key pair;
@@ -351,14 +353,14 @@ namespace IxriLin
             bool isThereSomethingThere = prereqChecker.NeedsRebootFromKeyListWithFlag(EnuHkeyHive.HkeyLocalMachine, tempRegistryKeys, true);
             if (!isThereSomethingThere) //Check if there is anything in the HKCU..
             {
-                List<string> tempCurrentUserRegistryKeys = new List<string> { configFileSettings.GetSingleUserSettingsNodeAppConfig("UpdateExecutableReboot") };
+                List<string> tempCurrentUserRegistryKeys = new List<string> { configFileSettings.GetSingleUserSettingsNodeAppConfig("RegistryRebootHKCURunOnce") };
                 isThereSomethingThere = prereqChecker.NeedsRebootFromKeyListWithFlag(EnuHkeyHive.HkeyCurrentUser, tempCurrentUserRegistryKeys, true);
             }
             if (!isThereSomethingThere)//when on win7.. where above returns false due to c strings..
             {
                 string[,] tempDualRegistryKeys = new[,]{
-                                                    {configFileSettings.GetSingleUserSettingsNodeAppConfig("GenericRebootRegistryKey"), 
-                                                    configFileSettings.GetSingleUserSettingsNodeAppConfig("GenericRebootRegistyValue")}
+                                                    {configFileSettings.GetSingleUserSettingsNodeAppConfig("RegistryRebootSessionManager"), 
+                                                    configFileSettings.GetSingleUserSettingsNodeAppConfig("RegistryRebootPendingFileRenameOperationss")}
                                                     };
                 isThereSomethingThere = prereqChecker.NeedsRebootFromKeyPairs(EnuHkeyHive.HkeyLocalMachine, tempDualRegistryKeys);
                 
@@ -453,9 +455,9 @@ namespace IxriLin
                 string tempBase = InstallerBootstrapper.InstallInfo.GetBasicRegistryHive();
                 ConfigFileSettings config = new ConfigFileSettings();
 
-                // The command line is stored under the same key that the reboot check reads first,
-                // so after the restart it is also seen as pending work.
-                registryHelper.SetRegistryStringValue(EnuHkeyHive.HkeyLocalMachine, tempBase + config.GetSingleUserSettingsNodeAppConfig("TempFileRenameOperations"), "UpdateExe", startupexe.ToString());
+                // The command line is stored under the RunOnce key, the first key the reboot check
+                // reads, so Windows starts the wizard again after the restart.
+                registryHelper.SetRegistryStringValue(EnuHkeyHive.HkeyLocalMachine, tempBase + config.GetSingleUserSettingsNodeAppConfig("RegistryRebootRunOnce"), "UpdateExe", startupexe.ToString());
 
                 //Shut down the computer to allow SQL Server to be installed before we can install finally.
                 OperatingSystemInfo tempshutDown = new OperatingSystemInfo();
@@ -463,7 +465,7 @@ namespace IxriLin
                 // the logging below leaves a restart issued but returns false.
                 tempshutDown.ShutDown(EnuShutDownOptions.ShutdownoptionsRestart, 0, false, false, "Before SQL Install", false, true);
 
-                Log("Started Shutdown, reboot causes the registry path: " + tempBase + config.GetSingleUserSettingsNodeAppConfig("TempFileRenameOperations")+ "UpdateExe is set to this startup parameters: " + startupexe, false);
+                Log("Started Shutdown, reboot causes the registry path: " + tempBase + config.GetSingleUserSettingsNodeAppConfig("RegistryRebootRunOnce")+ "UpdateExe is set to this startup parameters: " + startupexe, false);
                 /*We want to close our current installation and show a nice dialog.. to restart again when the restart has occured.*/
                 InstallerBootstrapper.InstallInfo.Log(SupportObjects.Logging.EnuLogType.ReportTypeText, SupportObjects.Logging.EnuLogFile.LogFileInstallState,
                SupportObjects.Logging.EnuLogFile.LogFileInstallState2, 3010.ToString());
@@ -486,12 +488,12 @@ namespace IxriLin
         {
             string currentRegistryKey;
             ConfigFileSettings configFileSettings = new ConfigFileSettings();
-            currentRegistryKey = configFileSettings.GetSingleUserSettingsNodeAppConfig("BaseRegistryPathWOWBit32A");
+            currentRegistryKey = configFileSettings.GetSingleUserSettingsNodeAppConfig("RegistrySoftware");
             // Only an OS bitness of exactly 64 switches to the 64-bit base path; any other value
             // keeps the 32-bit one.
             if (InstallerBootstrapper.InstallInfo.OsBit == 64)
             {
-                currentRegistryKey = configFileSettings.GetSingleUserSettingsNodeAppConfig("BaseRegistryBit64A");
+                currentRegistryKey = configFileSettings.GetSingleUserSettingsNodeAppConfig("RegistrySoftwareWow6432Node");
             }
             return currentRegistryKey;
         }
@@ -1192,6 +1194,85 @@ namespace IxriLin
             }
         }
         #endregion;
+
+        #region Domain controller and service accounts
+
+        /// <summary>
+        /// Checks user name and password against the directory of the domain this computer logs on
+        /// to. Any failure, no domain included, is logged and gives false.
+        /// </summary>
+        public bool DomainControllerAuthenicateAdUser(string userName, string password)
+        {
+            bool authenticated = false;
+            try
+            {
+                authenticated = new ActiveDirDomainController().AuthenticateUser(userName, password);
+            }
+            catch (Exception err)
+            {
+                Log("DomainControllerAuthenicateAdUser", err);
+            }
+
+            return authenticated;
+        }
+
+        /// <summary>
+        /// Creates a directory user in the container of the logged on user. Any failure, no domain
+        /// included, is logged and gives false.
+        /// </summary>
+        public bool DomainControllerCreateNewUser(string userName, string password)
+        {
+            bool created = false;
+            try
+            {
+                created = new ActiveDirDomainController().CreateAdUserAccount(userName, password);
+            }
+            catch (Exception err)
+            {
+                Log("DomainControllerCreateNewUser", err);
+            }
+
+            return created;
+        }
+
+        /// <summary>
+        /// The directory users of the domain, when the logged on user is one of them; an empty list
+        /// when there is no domain or the search fails.
+        /// </summary>
+        public List<Account> DomainControllerGetListOfAdUsersInSameHiveAsCurrentUser()
+        {
+            ActiveDirDomainController domainController = new ActiveDirDomainController();
+            return new List<Account>(domainController.GetUsers(domainController.LogOnServerOnlyServer, domainController.UserDomain, domainController.DomainExtension, domainController.UserName));
+        }
+
+        /// <summary>
+        /// The domain of the logged on user, "" when there is none.
+        /// </summary>
+        public string DomainControllerGetUserDomain()
+        {
+            return new ActiveDirDomainController().UserDomain;
+        }
+
+        /// <summary>
+        /// The local system account, NT AUTHORITY\SYSTEM, as name and display name.
+        /// </summary>
+        public Account GetNtAccoountNtAuthoritySystemAccount()
+        {
+            NTAccount systemAccount = new FileSecurityChecker().GetAccountForSid(WellKnownSidType.LocalSystemSid);
+            return new Account { AccountName = systemAccount.Value, DisplayName = systemAccount.Value };
+        }
+
+        /// <summary>
+        /// The account this setup runs under: the bare user name, as the directory's
+        /// sAMAccountName holds it, and "DOMAIN\user" as display name.
+        /// </summary>
+        public Account GetNtAccountLoggedOnUserAccount()
+        {
+            string domainAndUser = new FileSecurityChecker().GetCurrentWindowsIdentity().Name;
+            return new Account { AccountName = domainAndUser.Substring(domainAndUser.LastIndexOf('\\') + 1), DisplayName = domainAndUser };
+        }
+
+        #endregion Domain controller and service accounts
 
         #region Service checker library;
 

@@ -1,13 +1,16 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Data;
+using System.Data.Sql;
+using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.ServiceProcess;
 using System.Text;
 using System.Windows.Forms;
-using Common.Forms;
 using IxriLin.Enumerators;
 using IxriLin.OSInformation;
 
@@ -15,14 +18,6 @@ namespace IxriLin
 {
     public partial class InstallInformation
     {
-        #region windows api functions from kernel32.dll
-        [DllImport("kernel32")]
-        private static extern long WritePrivateProfileString(string section, string key, string value, string filePath);
-
-        [DllImport("kernel32")]
-        private static extern int GetPrivateProfileString(string section, string key, string defaultValue, [In, Out] StringBuilder result, int size, string filePath);
-
-        #endregion
 
         #region Service (windows) stuff
         /// <summary>
@@ -544,6 +539,73 @@ namespace IxriLin
             }
 
             return @default;
+        }
+
+        /// <summary>
+        /// True when the override ini is in the folder; its path is then kept in ConfigIniFilePath.
+        /// </summary>
+        public bool DoesConfigIniExist(string installDir)
+        {
+            string configIni = Path.Combine(installDir, SupportObjects.Constants.INIFile);
+            bool exists = File.Exists(configIni);
+            if (exists)
+            {
+                ConfigIniFilePath = configIni;
+            }
+            return exists;
+        }
+
+        /// <summary>
+        /// The install type in the override ini, as in the settings ini of an installed product,
+        /// sets LocalServerClient; any other value leaves it.
+        /// </summary>
+        public void ConfigIniGetLocalServerClient()
+        {
+            string installType = IniReadValue(APPLICATION, INSTALLTYPE, "", ConfigIniFilePath);
+            switch (installType.ToUpper())
+            {
+                case BSERVER:
+                    LocalServerClient = EnuLocalServerOrClient.InstallTypeLocal;
+                    break;
+                case CLIENT:
+                    LocalServerClient = EnuLocalServerOrClient.InstallTypeClient;
+                    break;
+                case MSERVER:
+                    LocalServerClient = EnuLocalServerOrClient.InstallTypeServer;
+                    break;
+            }
+        }
+
+        public void ConfigIniWriteAllInformationToLogfile()
+        {
+            Log("Config ini: " + ConfigIniFilePath, true, false);
+            foreach (string line in File.ReadAllLines(ConfigIniFilePath))
+            {
+                Log(line);
+            }
+        }
+
+        /// <summary>
+        /// The server and instance ("HOST\INST") the override ini in InstallDir records; both ""
+        /// when there is none.
+        /// </summary>
+        public void ConfigIniGetInstanceNameInUse(out string instanceName, out string serverName)
+        {
+            instanceName = "";
+            serverName = "";
+            string configIni = Path.Combine(InstallDir, SupportObjects.Constants.INIFile);
+            if (File.Exists(configIni))
+            {
+                string[] serverAndInstance = GetServerAndInstanceNameFromString(IniReadValue(Resources.SQLServerSection, Resources.ServerName, "", configIni));
+                if (serverAndInstance != null)
+                {
+                    serverName = serverAndInstance[0];
+                    if (serverAndInstance.Length > 1)
+                    {
+                        instanceName = serverAndInstance[1];
+                    }
+                }
+            }
         }
 
         /// <summary>
@@ -1136,6 +1198,168 @@ namespace IxriLin
             }
 
             return result;
+        }
+
+        /// <summary>
+        /// Splits SqlServerAndInstanceName at the backslash into at most maxParts parts, for
+        /// example "PC01\SQLEXPRESS" into "PC01" and "SQLEXPRESS". A name without an instance gives
+        /// "" as the instance, so the result always has at least two elements.
+        /// </summary>
+        public string[] SplitServerInstanceString(int maxParts)
+        {
+            List<string> parts = new List<string>(SqlServerAndInstanceName.Split(Strings.BackwardSlash.ToCharArray(), maxParts));
+            while (parts.Count < 2)
+            {
+                parts.Add("");
+            }
+
+            return parts.ToArray();
+        }
+
+        /// <summary>
+        /// Checks a "server\instance" name before any connection is tried. Returns 0 when valid,
+        /// -1 when it starts with "-", "_" or "\", -2 when the server part holds other characters
+        /// than letters, digits, ".", "-" and "_" (and is not "(local)"), -3 when it is empty or has
+        /// more than maxParts parts, and -4 when the instance is one of IllegalServerInstanceNames.
+        /// A trailing backslash ("PC01\") is valid; the page drops it.
+        /// </summary>
+        public int ValidateSQLServerAndInstanceName(int maxParts, string serverAndInstance)
+        {
+            int result = 0;
+            string name = serverAndInstance.Trim();
+            string[] parts = name.Split(Strings.BackwardSlash.ToCharArray());
+
+            if (IllegalServerInstanceNames == null)
+            {
+                IllegalServerInstanceNames = "DEFAULT, MSSQLSERVER";
+            }
+
+            if (name == "" || parts.Length > maxParts)
+            {
+                result = -3;
+            }
+            else if ("-_\\".IndexOf(name[0]) >= 0)
+            {
+                result = -1;
+            }
+            else if (parts[0] != "(local)" && !parts[0].All(c => Char.IsLetterOrDigit(c) || c == '.' || c == '-' || c == '_'))
+            {
+                result = -2;
+            }
+            else if (parts.Length > 1 && IllegalServerInstanceNames.Split(',').Any(illegal => String.Compare(illegal.Trim(), parts[1], StringComparison.OrdinalIgnoreCase) == 0))
+            {
+                result = -4;
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// The localized text for a result of ValidateSQLServerAndInstanceName; "" for 0.
+        /// </summary>
+        public string ValidateSqlServerAndInstanceFeedback(int validationResult)
+        {
+            string feedback = "";
+            switch (validationResult)
+            {
+                case -1:
+                    feedback = CultureAndLanguage.Get("members5332");
+                    break;
+                case -2:
+                    feedback = CultureAndLanguage.Get("members5334");
+                    break;
+                case -3:
+                    feedback = CultureAndLanguage.Get("members5335");
+                    break;
+                case -4:
+                    string[,] formatentries = new string[1, 2] { { "*ILLEGALINSTANCENAME*", IllegalServerInstanceNames } };
+                    feedback = FormatInstallationText(CultureAndLanguage.Get("members5336"), formatentries);
+                    break;
+            }
+
+            return feedback;
+        }
+
+        /// <summary>
+        /// Connects to serverAndInstance with Windows authentication and runs query. Returns
+        /// {message, status}: status "1" when the query returns a row, "2" when the server answers
+        /// but the query finds nothing or fails (no installation there), and "notconnected" when no
+        /// connection can be made. The keyword "LocalMachine" instead of a query only tests the
+        /// connection ("1" when it opens).
+        /// </summary>
+        public string[] CheckSQLServerConnection(string query, string serverAndInstance)
+        {
+            string[] result = new string[2];
+            SqlConnectionStringBuilder connectionString = new SqlConnectionStringBuilder();
+            connectionString.DataSource = serverAndInstance;
+            connectionString.IntegratedSecurity = true;
+
+            using (SqlConnection connection = new SqlConnection(connectionString.ConnectionString))
+            {
+                try
+                {
+                    connection.Open();
+                    result[0] = "The connection to SQL Server " + serverAndInstance + " works.";
+                    result[1] = "1";
+                }
+                catch (Exception err)
+                {
+                    Log("CheckSQLServerConnection: no connection to " + serverAndInstance, err);
+                    result[0] = "Could not connect to SQL Server " + serverAndInstance + ":" + Environment.NewLine + err.Message + Environment.NewLine + Environment.NewLine + "Do you want to continue?";
+                    result[1] = "notconnected";
+                }
+
+                if (result[1] == "1" && query != "LocalMachine")
+                {
+                    try
+                    {
+                        using (SqlCommand command = new SqlCommand(query, connection))
+                        {
+                            if (command.ExecuteScalar() == null)
+                            {
+                                result[1] = "2";
+                            }
+                        }
+                    }
+                    catch (SqlException err)
+                    {
+                        Log("CheckSQLServerConnection: " + query, err);
+                        result[1] = "2";
+                    }
+
+                    if (result[1] == "2")
+                    {
+                        result[0] = "The connection to SQL Server " + serverAndInstance + " works, but no installation was found there." + Environment.NewLine + Environment.NewLine + "Do you want to continue?";
+                    }
+                }
+            }
+
+            Log("CheckSQLServerConnection " + serverAndInstance + " status: " + result[1]);
+            return result;
+        }
+
+        /// <summary>
+        /// Fills AvailableSQLServers with the SQL Server instances that answer on the network, as
+        /// "server" or "server\instance". A failed search is logged and leaves the list empty.
+        /// </summary>
+        public void SetSQLServerInstancesFromTheNetWorkToArrayList()
+        {
+            AvailableSQLServers.Clear();
+            try
+            {
+                DataTable servers = SqlDataSourceEnumerator.Instance.GetDataSources();
+                foreach (DataRow server in servers.Rows)
+                {
+                    string instance = server["InstanceName"].ToString();
+                    AvailableSQLServers.Add(instance == "" ? server["ServerName"].ToString() : server["ServerName"] + Strings.BackwardSlash + instance);
+                }
+            }
+            catch (Exception err)
+            {
+                Log("SetSQLServerInstancesFromTheNetWorkToArrayList", err);
+            }
+
+            Log("SQL Servers found on the network: " + AvailableSQLServers.Count);
         }
         #endregion GetSQLCEDrive
         /// <summary>

@@ -8,7 +8,6 @@ using IxriLin.GUI.Dialogs;
 using IxriLin.PreRequisites;
 using IxriLin.SupportObjects;
 using IxriLin.Enumerators;
-using IxriLin.Info;
 
 namespace IxriLin
 {
@@ -57,6 +56,22 @@ namespace IxriLin
                 }
             }
             return fileName;
+        }
+
+        /// <summary>
+        /// True when this system needs the Windows Installer package GetWininstExecutableName
+        /// picks. That name becomes the runtime ThreadWindowsInstaller starts, and
+        /// Wininstinstalledlocally 0 marks it for installation.
+        /// </summary>
+        [DiagnosticInfo("IsWindowsInstallerExecutableName")]
+        public bool IsWindowsInstallerExecutableName()
+        {
+            Wininstruntime = GetWininstExecutableName();
+            if (Wininstruntime != "")
+            {
+                Wininstinstalledlocally = 0;
+            }
+            return Wininstruntime != "";
         }
 
         /// <summary>
@@ -125,7 +140,227 @@ namespace IxriLin
             return goodresult;
         }
 
+        /// <summary>
+        /// Reads the instance from the registry into SQLInstanceInformationSelected; false, and
+        /// the selection kept, when the instance is not installed.
+        /// </summary>
+        public bool GetSQLInstanceInformation(string instance)
+        {
+            SQLInstanceInformation info = new SqlServerInstanceDetector().GetSpecificSqlInstance(instance);
+            if (!info.Empty)
+            {
+                SQLInstanceInformationSelected = info;
+            }
+            Log("GetSQLInstanceInformation " + instance + ": " + !info.Empty);
+            return !info.Empty;
+        }
+
+        /// <summary>
+        /// Whether the x64 folder of an earlier SQL Server setup bootstrap is in Program Files;
+        /// its folders are kept in SqlServerIncompatibleLegacyBootstrapAppFound*.
+        /// </summary>
+        public bool CheckStateAlreadyInstalledSQLBootStrapApp()
+        {
+            SqlServerIncompatibleLegacyBootstrapAppFound = new SqlServerInstanceDetector().IsSqlBootstrapAlreadyInstalled();
+            return SqlServerIncompatibleLegacyBootstrapAppFound;
+        }
+
+        /// <summary>
+        /// Before SQL Server is installed over an installed native client: -3 when the system still
+        /// waits for a restart (pending file rename operations), 1 when nothing is pending.
+        /// </summary>
+        public int ClearInstallationForSQLNativeClient()
+        {
+            ConfigFileSettings configFileSettings = new ConfigFileSettings();
+            bool restartPending = new OSInformation.RegistryHelper().ContainsValueName(EnuHkeyHive.HkeyLocalMachine,
+                configFileSettings.GetSingleUserSettingsNodeAppConfig("RegistryRebootSessionManager"),
+                configFileSettings.GetSingleUserSettingsNodeAppConfig("RegistryRebootPendingFileRenameOperationss"));
+            return restartPending ? -3 : 1;
+        }
+
+        /// <summary>
+        /// Gives the x64 bootstrap folder that PageReadyToInstall renamed before the SQL Server
+        /// setup its name back. Nothing happens when it was not renamed.
+        /// </summary>
+        public void RestoreSqLx64BitsFolder()
+        {
+            if (SqlServerIncompatibleLegacyBootstrapAppFoundRootFolder == null || SqlServerIncompatibleLegacyBootstrapAppFoundFolderx64 == null)
+            {
+                return;
+            }
+            string renamedFolder = Path.Combine(SqlServerIncompatibleLegacyBootstrapAppFoundRootFolder, "CommonWizard-x64-BUK4-0-ENU.bak");
+            if (Directory.Exists(renamedFolder) && !Directory.Exists(SqlServerIncompatibleLegacyBootstrapAppFoundFolderx64))
+            {
+                try
+                {
+                    Directory.Move(renamedFolder, SqlServerIncompatibleLegacyBootstrapAppFoundFolderx64);
+                    Log("Restored " + SqlServerIncompatibleLegacyBootstrapAppFoundFolderx64);
+                }
+                catch (Exception err)
+                {
+                    Log("Unable to restore the name of the folder " + SqlServerIncompatibleLegacyBootstrapAppFoundFolderx64, err);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Runs the SQL Server setup with the installation parameters and waits for it.
+        /// </summary>
+        public void LaunchSQLServerInstallation()
+        {
+            LaunchPreRequisites(Path.Combine(InstallationRoot, SqlServerPrerequisiteId, SQLServerRuntime),
+                SqlServerInstallationParameters, false, true);
+        }
+
+        /// <summary>
+        /// Runs the SQL Server setup with the upgrade parameters and waits for it.
+        /// </summary>
+        public void LaunchSQLServerUpgradeInstallation()
+        {
+            LaunchPreRequisites(Path.Combine(InstallationRoot, SqlServerPrerequisiteId, SQLServerRuntime),
+                SqlServerUpgradeParameters, false, true);
+        }
+
+        /// <summary>
+        /// Installs the native client package through msiexec and waits for it; a 64-bit OS gets
+        /// the x64 package.
+        /// </summary>
+        public void LaunchSQLServerNativeClientInstallation()
+        {
+            string package = Path.Combine(InstallationRoot, SqlServerNativeClientPrerequisiteId,
+                OsBit == 64 ? SqlServerNativeClientX64Runtime : SqlServerNativeClientRuntime);
+            LaunchPreRequisites(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.System), "msiexec"),
+                "/i \"" + package + "\" " + SqlServerNativeClientInstallationParameters, false, true);
+        }
+
         #endregion SQLInstallation
+
+
+        //Windows Installer installation and its result
+        #region WindowsInstallerInstallation
+
+        /// <summary>
+        /// The product's thread on the prerequisites page. msiexec installs (fresh or major
+        /// upgrade, into InstallDir), reinstalls (minor upgrade or repair) or removes the product
+        /// as InstallType says, and the result is awaited.
+        /// </summary>
+        [DiagnosticInfo("LaunchMbsInstallation")]
+        public static void LaunchInstallationProcess()
+        {
+            InstallInformation info = InstallerBootstrapper.InstallInfo;
+            string package = "\"" + Path.Combine(info.InstallationRoot, info.InstallationExecutable) + "\"";
+            string arguments;
+            switch (info.InstallType)
+            {
+                case EnuInstallType.InstallTypeUninstall:
+                    arguments = "/x " + info.MBSToBeInstalledVersion.ProductCode.ToString("B").ToUpper() + " " + info.MbsRemoveParameters;
+                    break;
+                case EnuInstallType.InstallTypeInstallMinor:
+                case EnuInstallType.InstallTypeRepair:
+                    arguments = "/i " + package + " " + info.MbsMinorUpgradeParameters;
+                    break;
+                default:
+                    arguments = "/i " + package + " " + info.MbsInstallationParameters.Replace("##InstallLanguage##", info.MbsInstallationLanguage)
+                        + " INSTALLDIR=\"" + info.InstallDir + "\"";
+                    break;
+            }
+            info.LaunchInstallationProcess(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.System), "msiexec"),
+                arguments + " " + info.MbsLogInstallationInfo, false, true);
+        }
+
+        /// <summary>
+        /// Starts a program: msiexec, a prerequisite installer or a viewer. useShellExecute lets
+        /// the system open files that are not programs. With waitForExit the result is awaited,
+        /// kept in MsiExecReturnCode and written to the install-state log that
+        /// LogReturnInstallationState reads.
+        /// </summary>
+        [DiagnosticInfo("LaunchInstallationProcess")]
+        public void LaunchInstallationProcess(string fileName, string arguments, bool useShellExecute, bool waitForExit)
+        {
+            Log("LaunchInstallationProcess: " + fileName + " " + arguments, true);
+            try
+            {
+                System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo(fileName, arguments);
+                startInfo.UseShellExecute = useShellExecute;
+                System.Diagnostics.Process process = System.Diagnostics.Process.Start(startInfo);
+                if (waitForExit && process != null)
+                {
+                    process.WaitForExit();
+                    SetInstallationState(GetWindowsInstallerReturnCode(arguments, process.ExitCode));
+                }
+            }
+            catch (System.ComponentModel.Win32Exception err)
+            {
+                // The program could not be started, so its Win32 error is the result.
+                Log("LaunchInstallationProcess", err);
+                if (waitForExit)
+                {
+                    SetInstallationState(err.NativeErrorCode);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Starts a prerequisite installer. Its result is kept as the product's is.
+        /// </summary>
+        [DiagnosticInfo("LaunchPreRequisites")]
+        public void LaunchPreRequisites(string fileName, string arguments, bool useShellExecute, bool waitForExit)
+        {
+            LaunchInstallationProcess(fileName, arguments, useShellExecute, waitForExit);
+        }
+
+        /// <summary>
+        /// "OK" when the last result in the install-state log is 0, or when no result is there
+        /// yet; otherwise that result, for example "1603" or "3010".
+        /// </summary>
+        [DiagnosticInfo("LogReturnInstallationState")]
+        public string LogReturnInstallationState()
+        {
+            string result = "OK";
+            if (File.Exists(LogInstallation.FilePathAndNameInstallState))
+            {
+                foreach (string line in File.ReadAllLines(LogInstallation.FilePathAndNameInstallState))
+                {
+                    if (line.Trim() != "")
+                    {
+                        result = (line.Trim() == "0") ? "OK" : line.Trim();
+                    }
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Keeps a finished program's result and writes it to both install-state logs.
+        /// </summary>
+        private void SetInstallationState(int returnCode)
+        {
+            MsiExecReturnCode = returnCode;
+            Log(Logging.EnuLogType.ReportTypeText, Logging.EnuLogFile.LogFileInstallState, Logging.EnuLogFile.LogFileInstallState2, returnCode.ToString());
+        }
+
+        /// <summary>
+        /// A process exit status may keep only its low eight bits (Linux turns 3010 into 194 and
+        /// 1603 into 67). When the arguments name a Windows Installer log (/L*v "file") that holds
+        /// "MainEngineThread is returning 3010", that full code is the result.
+        /// </summary>
+        internal static int GetWindowsInstallerReturnCode(string arguments, int exitCode)
+        {
+            int result = exitCode;
+            System.Text.RegularExpressions.Match logSwitch = System.Text.RegularExpressions.Regex.Match(arguments,
+                "(^|\\s)[/-]l\\S*\\s+(\"[^\"]*\"|\\S+)", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            string logFile = logSwitch.Groups[2].Value.Trim('"');
+            if (logSwitch.Success && File.Exists(logFile))
+            {
+                foreach (System.Text.RegularExpressions.Match returned in System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(logFile), "MainEngineThread is returning (\\d+)"))
+                {
+                    result = Convert.ToInt32(returned.Groups[1].Value);
+                }
+            }
+            return result;
+        }
+
+        #endregion WindowsInstallerInstallation
 
 
         //formatting installation specific directories
@@ -246,6 +481,55 @@ namespace IxriLin
         public List<string> GetObjectProperties(object obj, bool check)
         {
             return GetObjectPropertyList<object>(obj, check);
+        }
+
+        /// <summary>
+        /// One line per public property of obj: the name padded to 30, LogSuffix01 and the value.
+        /// </summary>
+        public List<string> GetObjectPropertyList<T>(T obj, bool check)
+        {
+            return GetPropertyLines(obj, Resources.LogSuffix01, 30, check);
+        }
+
+        /// <summary>
+        /// The public properties of obj as text, one line each: the name padded to padRight, the
+        /// splitter and the value.
+        /// </summary>
+        public string GetObjectPropertes(object obj, string splitter, int padRight, bool check)
+        {
+            return Environment.NewLine + string.Join(Environment.NewLine, GetPropertyLines(obj, splitter, padRight, check).ToArray());
+        }
+
+        /// <summary>
+        /// A null value gives an empty value. With check, a getter that throws gives its error
+        /// message as the value; without it the error goes to the caller.
+        /// </summary>
+        private static List<string> GetPropertyLines(object obj, string splitter, int padRight, bool check)
+        {
+            List<string> lines = new List<string>();
+            foreach (System.Reflection.PropertyInfo property in obj.GetType().GetProperties(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance))
+            {
+                if (!property.CanRead || property.GetIndexParameters().Length > 0)
+                {
+                    continue;
+                }
+                string value;
+                try
+                {
+                    object propertyValue = property.GetValue(obj, null);
+                    value = propertyValue == null ? "" : propertyValue.ToString();
+                }
+                catch (System.Reflection.TargetInvocationException err)
+                {
+                    if (!check)
+                    {
+                        throw;
+                    }
+                    value = err.InnerException != null ? err.InnerException.Message : err.Message;
+                }
+                lines.Add(property.Name.PadRight(padRight) + splitter + value);
+            }
+            return lines;
         }
 
         #endregion GetObjectProperties
@@ -608,6 +892,15 @@ namespace IxriLin
             return result;
         }
 
+        /// <summary>
+        /// The first page of a fresh or major install once the initialization dialog is done.
+        /// </summary>
+        [DiagnosticInfo("GetNextPagePageSetupInitialization")]
+        private static string GetNextPagePageSetupInitialization()
+        {
+            return Resources.PageInstallWelcome;
+        }
+
         [DiagnosticInfo("GetNextPagePageCustomDataLocationAndInstallDir")]
         private static string GetNextPagePageCustomDataLocationAndInstallDir()
         {
@@ -903,6 +1196,32 @@ namespace IxriLin
         }
 
         /// <summary>
+        /// Splits "HOST\INST" into the server and the instance; a name without an instance gives
+        /// the server alone. Null for an empty name.
+        /// </summary>
+        public string[] GetServerAndInstanceNameFromString(string serverAndInstanceName)
+        {
+            if (string.IsNullOrEmpty(serverAndInstanceName))
+            {
+                return null;
+            }
+            return serverAndInstanceName.Split(new[] { '\\' }, StringSplitOptions.RemoveEmptyEntries);
+        }
+
+        /// <summary>
+        /// The properties of the instance, one line each; empty when there is no instance.
+        /// </summary>
+        public StringBuilder GetSqlInstanceInformationDescription(SQLInstanceInformation sqlInstanceInfo)
+        {
+            StringBuilder description = new StringBuilder();
+            if (sqlInstanceInfo != null)
+            {
+                description.Append(GetObjectPropertes(sqlInstanceInfo, Resources.LogSuffix01, 30, true));
+            }
+            return description;
+        }
+
+        /// <summary>
         /// Runs the startup probes in a fixed order, each in its own try block so one failing probe
         /// does not skip the rest. The SQL probe runs first because it also loads the previously
         /// used instance name. The .NET preview check runs last because it can end setup by setting
@@ -1130,6 +1449,362 @@ namespace IxriLin
             return result;
         }
 
+        /// <summary>
+        /// The installed framework of that name (for example the DotNetFrameWork40FullIdentifier
+        /// setting) from ListDotNetFrameWorksInstalled; null when it is not installed.
+        /// </summary>
+        public DotNetFrameWorkInformation IsDotNetVersionXInstalled(string frameworkName)
+        {
+            return ListDotNetFrameWorksInstalled.Find(framework => framework.Name == frameworkName);
+        }
+
+        /// <summary>
+        /// True when the installed framework is older than DotNet4RtmVersion.
+        /// </summary>
+        public bool DotNet4LessThenRtmInstalledDotNetInfoScan(DotNetFrameWorkInformation dotNetFrameWorkInformation)
+        {
+            bool result = dotNetFrameWorkInformation.Installed && dotNetFrameWorkInformation.Version < DotNet4RtmVersion;
+            Log(dotNetFrameWorkInformation.Name + " " + dotNetFrameWorkInformation.Version + " is older than " + DotNet4RtmVersion + ": " + result);
+            return result;
+        }
+
+        /// <summary>
+        /// Whether the framework of that name is among ListDotNetFrameWorksInstalled.
+        /// </summary>
+        public bool IsDotNetFrameWork35Installed(string frameworkName)
+        {
+            return IsDotNetVersionXInstalled(frameworkName) != null;
+        }
+
+        /// <summary>
+        /// Whether the product in the Sync Framework package is installed: its ProductCode has an
+        /// Uninstall entry in the 64-bit or the 32-bit registry view. Without the package there is
+        /// nothing to compare with, and it counts as not installed.
+        /// </summary>
+        public bool IsMsSynchFrWorkInstalled()
+        {
+            bool installed = false;
+            string package = Path.Combine(InstallationRoot, MsSyncronizationFrameworkPrerequisiteId, MsSyncronizationFrameworkExecutable);
+            if (File.Exists(package))
+            {
+                ConfigFileSettings configFileSettings = new ConfigFileSettings();
+                WindowsInstallerHelper msiPackage = new WindowsInstallerHelper(package);
+                string uninstallKey = configFileSettings.GetSingleUserSettingsNodeAppConfig("RegistryWindowsCurrentVersionUninstall")
+                    + msiPackage.GetTableFieldValue(msiPackage.MsiDatabase, configFileSettings.GetSingleUserSettingsNodeAppConfig("MSITableInfoProductCode"), 2);
+                OSInformation.RegistryHelper registry = new OSInformation.RegistryHelper();
+                installed = registry.DoesKeyExist(EnuHkeyHive.HkeyLocalMachine, configFileSettings.GetSingleUserSettingsNodeAppConfig("RegistrySoftware") + uninstallKey)
+                            || registry.DoesKeyExist(EnuHkeyHive.HkeyLocalMachine, configFileSettings.GetSingleUserSettingsNodeAppConfig("RegistrySoftwareWow6432Node") + uninstallKey);
+            }
+            Log("IsMsSynchFrWorkInstalled " + package + ": " + installed);
+            return installed;
+        }
+
         #endregion Monitored methods to support installation
+
+        //start-up of the wizard
+        #region start-up
+
+        /// <summary>
+        /// Writes the start arguments to the log, one line each, in the layout of Program.Main.
+        /// </summary>
+        public void InitWriteParaMetersToLogFile(string[] args)
+        {
+            Log("Start parameters: " + args.Length, true);
+            for (int i = 0; i < args.Length; i++)
+            {
+                Log("Parameter " + i, true, 30, Resources.LogSuffix01, args[i], false);
+            }
+        }
+
+        /// <summary>
+        /// Shows the start arguments in a message box; used to find out what a bootstrapper passed.
+        /// </summary>
+        public void InitShowParametersMesageBox(string[] args)
+        {
+            StringBuilder text = new StringBuilder();
+            for (int i = 0; i < args.Length; i++)
+            {
+                text.Append(i);
+                text.Append(Resources.LogSuffix01);
+                text.Append(args[i]);
+                text.Append(Environment.NewLine);
+            }
+            MessageBox.Show(text.ToString(), "Start parameters");
+        }
+
+        /// <summary>
+        /// Sets the OS facts the wizard reads: OsBit, WindowsName, the installed and the required
+        /// service pack level, OsSufficientVersion (1 = the OS can take the product) and
+        /// UpdateOsWithWindowsUpdate (1 = only a service pack is missing). Windows XP needs SP3,
+        /// Windows Server 2003 SP2, Vista and Server 2008 SP2, later versions none; versions before
+        /// XP are not sufficient. The OS override argument "1" makes any OS sufficient.
+        /// </summary>
+        public void InitCheckIfOsIsSufficientVersion(string[] args)
+        {
+            OSInformation.OperatingSystemInfo osInfo = new OSInformation.OperatingSystemInfo();
+            OsBit = osInfo.EnvironmentOsIs64bitsOS ? Properties.Settings.Default.OSImformationx64 : Properties.Settings.Default.OSImformationx86;
+            WindowsName = osInfo.GetOperatingSystemInformation()[11];
+            ServicePackLevelInstalled = osInfo.ServicePackLevel;
+            switch (OsMajorVersion + "." + OsMinorVersion)
+            {
+                case "5.1":
+                    //xp
+                    ServicePackLevelRequired = 3;
+                    break;
+                case "5.2":
+                    //server 2003
+                    ServicePackLevelRequired = 2;
+                    break;
+                case "6.0":
+                    //vista and server 2008
+                    ServicePackLevelRequired = 2;
+                    break;
+                default:
+                    ServicePackLevelRequired = 0;
+                    break;
+            }
+            bool versionSufficient = new Version(OsMajorVersion, OsMinorVersion) >= new Version(5, 1);
+            bool servicePackSufficient = ServicePackLevelInstalled >= ServicePackLevelRequired;
+            OsSufficientVersion = versionSufficient && servicePackSufficient ? 1 : 0;
+            UpdateOsWithWindowsUpdate = versionSufficient && !servicePackSufficient ? 1 : 0;
+            if (args.Length > 2 && args[2] == "1")
+            {
+                OsSufficientVersion = 1;
+            }
+            Log("OS: " + WindowsName + " " + OsVersion + ", " + OsBit + " bit, service pack " + ServicePackLevelInstalled
+                + " (required " + ServicePackLevelRequired + "), sufficient: " + OsSufficientVersion, true);
+        }
+
+        /// <summary>
+        /// The language argument, when given, is the installation language; otherwise the default
+        /// stays.
+        /// </summary>
+        public void InitSetInitialLanguage(string[] args)
+        {
+            if (args.Length > 0 && args[0] != "")
+            {
+                MbsInstallationLanguage = args[0];
+            }
+        }
+
+        public void Deletelogfile(string logFilePathAndName)
+        {
+            LogInstallation.DeleteLogFile(logFilePathAndName);
+        }
+
+        /// <summary>
+        /// Looks in the package folder argument for a package with one of the legal package names,
+        /// ignoring case. Returns its full path and makes it the package to install, or "" when
+        /// there is none.
+        /// </summary>
+        public string InitDoesMsiExist(string[] args)
+        {
+            string foundPackage = "";
+            if (args.Length > 5 && Directory.Exists(args[5]))
+            {
+                string[] legalNames = { Properties.Settings.Default.LegalMSINames_MBS, Properties.Settings.Default.LegalMSINames_NJ };
+                string[] files = Directory.GetFiles(args[5]);
+                foreach (string legalName in legalNames)
+                {
+                    foreach (string file in files)
+                    {
+                        if (foundPackage == "" && string.Compare(Path.GetFileName(file), legalName, StringComparison.OrdinalIgnoreCase) == 0)
+                        {
+                            foundPackage = file;
+                        }
+                    }
+                }
+            }
+            if (foundPackage != "")
+            {
+                InstallationExecutable = Path.GetFileName(foundPackage);
+            }
+            Log("Package found: " + foundPackage, true);
+            return foundPackage;
+        }
+
+        /// <summary>
+        /// The default database folder: Galralia in the documents folder all users share.
+        /// </summary>
+        public string GetPublicGalraliaFolder()
+        {
+            OSInformation.OperatingSystemInfo osInfo = new OSInformation.OperatingSystemInfo();
+            string publicDocuments = osInfo.GetAllUsersDocumentsFolder(new StringBuilder(260)).ToString();
+            return Path.Combine(publicDocuments, "Galralia");
+        }
+
+        /// <summary>
+        /// With checkDomainController, IsComputerDomainController is read from the environment; with
+        /// checkNetworkServiceFolder, HasComputerNetworkServiceAccessToNetworkServiceFolder is set
+        /// to whether the NETWORK SERVICE account has full control of the database folder. Returns
+        /// true when either holds.
+        /// </summary>
+        public bool IsComputerDomainControllerOrAccessRightsToNetworkServiceFolder(bool checkDomainController, bool checkNetworkServiceFolder)
+        {
+            if (checkDomainController)
+            {
+                IsComputerDomainController = new OSInformation.ActiveDirDomainController().ComputerIsDomainControllerEnv;
+            }
+            if (checkNetworkServiceFolder)
+            {
+                HasComputerNetworkServiceAccessToNetworkServiceFolder = false;
+                try
+                {
+                    System.Security.Principal.SecurityIdentifier networkService = new System.Security.Principal.SecurityIdentifier(System.Security.Principal.WellKnownSidType.NetworkServiceSid, null);
+                    foreach (System.Security.AccessControl.FileSystemAccessRule rule in Directory.GetAccessControl(DatabaseFilesLocation).GetAccessRules(true, true, typeof(System.Security.Principal.SecurityIdentifier)))
+                    {
+                        if (rule.IdentityReference == networkService
+                            && rule.AccessControlType == System.Security.AccessControl.AccessControlType.Allow
+                            && (rule.FileSystemRights & System.Security.AccessControl.FileSystemRights.FullControl) == System.Security.AccessControl.FileSystemRights.FullControl)
+                        {
+                            HasComputerNetworkServiceAccessToNetworkServiceFolder = true;
+                        }
+                    }
+                }
+                catch (Exception err)
+                {
+                    Log("Access rights of " + DatabaseFilesLocation, err);
+                }
+            }
+            Log("Domain controller: " + IsComputerDomainController + ", NETWORK SERVICE has full control of the database folder: " + HasComputerNetworkServiceAccessToNetworkServiceFolder, false);
+            return IsComputerDomainController || HasComputerNetworkServiceAccessToNetworkServiceFolder;
+        }
+
+        /// <summary>
+        /// Removes the files a download bootstrapper unpacked into the temp folder and started this
+        /// wizard from. A wizard started from any other folder (a CD, a share) removes nothing.
+        /// Files still in use are logged and left.
+        /// </summary>
+        public void UninstallBootStrapper()
+        {
+            Log("Removing the bootstrapper files in " + BootStrapperSourceDir, true);
+            if (BootStrapperSourceDir != "" && Path.GetFullPath(BootStrapperSourceDir).StartsWith(Path.GetFullPath(Path.GetTempPath()), StringComparison.OrdinalIgnoreCase))
+            {
+                foreach (string file in Directory.GetFiles(BootStrapperSourceDir, "*", SearchOption.AllDirectories))
+                {
+                    try
+                    {
+                        File.Delete(file);
+                    }
+                    catch (Exception err)
+                    {
+                        Log(file, err);
+                    }
+                }
+            }
+        }
+
+        #endregion start-up
+
+        #region Prerequisite downloads
+
+        /// <summary>
+        /// Reads the list of prerequisite files that can be downloaded from OnlineUpdateList.xml
+        /// in dir, for example:
+        /// &lt;OnlineUpdateList BaseDownlodaPath="https://host/path/"&gt;
+        ///   &lt;OnlineUpdateItem InstallType="DotNet" FileName="dotnetfx35.exe" URL="dotnetfx35.exe"
+        ///     Descripton=".NET Framework 3.5" Hash="12-0-255-…" /&gt;
+        /// &lt;/OnlineUpdateList&gt;
+        /// Each item's DownloadPath is dir. Without the file, or when it cannot be read, the list is
+        /// empty, so nothing is downloaded.
+        /// </summary>
+        public OnlineUpdateList DetermineDownload(string dir)
+        {
+            OnlineUpdateList onlineUpdateList = new OnlineUpdateList();
+            onlineUpdateList.BaseDownlodaPath = "";
+            string listFile = Path.Combine(dir, "OnlineUpdateList.xml");
+
+            try
+            {
+                if (File.Exists(listFile))
+                {
+                    System.Xml.XmlDocument document = new System.Xml.XmlDocument();
+                    document.Load(listFile);
+                    onlineUpdateList.BaseDownlodaPath = document.DocumentElement.GetAttribute("BaseDownlodaPath");
+
+                    foreach (System.Xml.XmlElement element in document.DocumentElement.GetElementsByTagName("OnlineUpdateItem"))
+                    {
+                        onlineUpdateList.Add(new OnlineUpdateItem
+                        {
+                            InstallType = element.GetAttribute("InstallType"),
+                            FileName = element.GetAttribute("FileName"),
+                            URL = element.GetAttribute("URL"),
+                            Descripton = element.GetAttribute("Descripton"),
+                            Hash = element.GetAttribute("Hash"),
+                            DownloadPath = dir
+                        });
+                    }
+                }
+            }
+            catch (Exception err)
+            {
+                Log("DetermineDownload " + listFile, err);
+            }
+
+            Log("DetermineDownload: " + onlineUpdateList.Count + " files listed in " + listFile);
+            return onlineUpdateList;
+        }
+
+        /// <summary>
+        /// True when the file at path exists and its MD5 hash equals the item's Hash, so the file
+        /// need not be downloaded again.
+        /// </summary>
+        public bool DownloadCompareHashInformation(string path, OnlineUpdateItem onlineUpdateItem)
+        {
+            bool hashIsEqual = false;
+
+            if (File.Exists(path))
+            {
+                OSInformation.FileHashChecker hashChecker = new OSInformation.FileHashChecker();
+                hashIsEqual = hashChecker.CompareHashArrays(hashChecker.ParseHashString(onlineUpdateItem.Hash, false), hashChecker.ComputeFileHash(path), onlineUpdateItem.FileName.Length);
+            }
+
+            Log("DownloadCompareHashInformation " + path + ": " + hashIsEqual);
+            return hashIsEqual;
+        }
+
+        /// <summary>
+        /// Downloads the listed file named runtimeFile from BaseDownloadUri into
+        /// targetDir\prerequisiteId\targetFileName, the layout the prerequisites page looks for
+        /// below an installation root. name only labels the log. Returns 1 when downloaded, 0 when
+        /// a file with the listed hash is already there, -1 when the list has no such file and -2
+        /// when the download fails.
+        /// </summary>
+        public int DownloadPrerequisites(OnlineUpdateList onlineUpdateList, string targetDir, string prerequisiteId, string runtimeFile, string name, string targetFileName)
+        {
+            int result = -1;
+            string targetFolder = Path.Combine(targetDir, prerequisiteId);
+
+            foreach (OnlineUpdateItem onlineUpdateItem in onlineUpdateList)
+            {
+                if (String.Compare(onlineUpdateItem.FileName, runtimeFile, StringComparison.OrdinalIgnoreCase) == 0)
+                {
+                    if (DownloadCompareHashInformation(Path.Combine(targetFolder, targetFileName), onlineUpdateItem))
+                    {
+                        result = 0;
+                    }
+                    else
+                    {
+                        try
+                        {
+                            onlineUpdateItem.Download(BaseDownloadUri + onlineUpdateItem.URL, targetFolder, targetFileName);
+                            result = 1;
+                        }
+                        catch (Exception err)
+                        {
+                            Log("DownloadPrerequisites " + name, err);
+                            result = -2;
+                        }
+                    }
+
+                    break;
+                }
+            }
+
+            Log("DownloadPrerequisites " + name + ": " + result);
+            return result;
+        }
+
+        #endregion Prerequisite downloads
     }
 }

@@ -116,6 +116,35 @@ namespace IxriLin
         /// combines it with.
         /// </summary>
         internal const string InstallationResultLogFileName = "installstate.log";
+        /// <summary>
+        /// The settings ini of an installed product in its install folder: the section and key of
+        /// the install type and the install type values, compared upper-case. The terminal server
+        /// section says whether a terminal server role replaces the install type.
+        /// </summary>
+        public const string SETTINGSINI = "MBS.ini";
+        public const string APPLICATION = "Application";
+        public const string INSTALLTYPE = "InstallType";
+        public const string CLIENT = "CLIENT";
+        public const string BSERVER = "BSERVER";
+        public const string MSERVER = "MSERVER";
+        public const string TERMINALSERVER = "TerminalServer";
+        public const string TSENABLED = "Enabled";
+        public const string TSROLE = "Role";
+        public const string TRUE = "True";
+        /// <summary>
+        /// Appended to the Program Files folder as it is, so it starts with a backslash.
+        /// </summary>
+        public const string INSTALLSUBFOLDER = "\\Galralia";
+        /// <summary>
+        /// The ini in the install folder that names the file where the client application looks
+        /// for its data folder, and the client installation file the wizard writes.
+        /// </summary>
+        public const string IxriLinSettingsFileName = "IxriLinSettings.ini";
+        public const string GalraliaAppInformationActualAppDir = "AppInformation";
+        public const string GalraliaAppInformationActualPath = "ActualPath";
+        public const string GalraliaAppInformationWhereToLookForAppData = "WhereToLookForAppData";
+        public const string GalraliaAppInformationLocationsAppDir = "LocationsAppDir";
+        public const string GalraliaAppInformationFilename = Strings.MiniInstallInstallconfigIni;
         internal string MbsRemoveArguments;
         internal string MbsInstallArguments;
         internal string MbsMinorUpgradeAddLocalArguments;
@@ -432,15 +461,6 @@ namespace IxriLin
         }
 
         /// <summary>
-        /// These two declarations wrap the kernel32 INI-file functions. GetPrivateProfileString
-        /// copies at most size minus one characters into retVal and adds a terminator, so a longer
-        /// value comes back cut short.
-        /// </summary>
-        [DllImport("kernel32", EntryPoint = "WritePrivateProfileString")]
-        private static extern long WritePrivateProfileString(string section, string key, string val, string filePath);        [DllImport("kernel32", EntryPoint = "GetPrivateProfileString")]
-        private static extern int GetPrivateProfileString(string section, string key, string def, StringBuilder retVal,
-int size, string filePath);
-        /// <summary>
         /// This static field is initialised once per application domain, before any instance is
         /// created, and every instance shares it.
         /// </summary>
@@ -608,5 +628,84 @@ int size, string filePath);
             // language setter relies on through the shared instance.
             set { MbsLanguageTextValue = value; }
         }
+
+        #region Logging
+        /// <summary>
+        /// Whether the page entries that pass it get a blank line after them.
+        /// </summary>
+        public static bool LogTextLevel = false;
+
+        // Each overload writes through LogInstallation with the Logging method of the same shape.
+        public bool Log(string logText)
+        {
+            return LogInstallation.OutPut(logText);
+        }
+
+        public bool Log(Exception ex)
+        {
+            return LogInstallation.OutPut(ex);
+        }
+
+        public bool Log(StringBuilder logText)
+        {
+            return LogInstallation.OutPut(logText);
+        }
+
+        public bool Log(string methodName, Exception ex)
+        {
+            return LogInstallation.OutPut(methodName, ex);
+        }
+
+        public bool Log(string logText, bool logTime)
+        {
+            return LogInstallation.OutPut(logText, logTime);
+        }
+
+        public bool Log(string logText, bool emptyLineBefore, bool emptyLineAfter)
+        {
+            return LogInstallation.OutPut(logText, emptyLineBefore, emptyLineAfter);
+        }
+
+        public bool Log(string className, string methodName, string freeText, string methodValue)
+        {
+            return LogInstallation.LogMethodEvent(className, methodName, freeText, methodValue);
+        }
+
+        public bool Log(string className, Enumerators.EnumPropertyChange propertyGetSet, string propertyName, string freeText, string propertyValue)
+        {
+            return LogInstallation.LogPropertyGetSet(className, propertyGetSet, propertyName, freeText, propertyValue);
+        }
+
+        /// <summary>
+        /// Writes the text to both log files, for example the install state logs.
+        /// </summary>
+        public bool Log(SupportObjects.Logging.EnuLogType logType, SupportObjects.Logging.EnuLogFile logFile, SupportObjects.Logging.EnuLogFile logFile2, string logText)
+        {
+            bool first = new SupportObjects.Logging(logType, logFile).OutPut(logText);
+            bool second = new SupportObjects.Logging(logType, logFile2).OutPut(logText);
+            return first && second;
+        }
+
+        public bool Log(string prefix, bool overRidePadRight, int padRight, string splitter, string value, bool newLine)
+        {
+            return LogInstallation.OutPut(prefix, overRidePadRight, padRight, splitter, value, newLine);
+        }
+
+        /// <summary>
+        /// As the overload before it, with a timestamp in front of the line when logTime is true.
+        /// </summary>
+        public bool Log(string prefix, bool overRidePadRight, int padRight, string splitter, string value, bool newLine, bool logTime)
+        {
+            LogInstallation.LogFileDate = logTime;
+            try
+            {
+                return LogInstallation.OutPut(prefix, overRidePadRight, padRight, splitter, value, newLine);
+            }
+            finally
+            {
+                LogInstallation.LogFileDate = false;
+            }
+        }
+        #endregion Logging
     }
 }

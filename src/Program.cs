@@ -287,9 +287,10 @@ namespace IxriLin
         { 
             MbsInstallResolver packageInformationToInstall = new MbsInstallResolver(packageToInstall);
             
-            // All values below are read from this result, and the caller treats a null here as
-            // failure.
+            // All values below are read from this result; a null here leaves them unset, and the
+            // caller treats it as failure.
             InstallInfo.MBSToBeInstalledVersion = packageInformationToInstall.InitGetMBSDotMSI();
+            if (InstallInfo.MBSToBeInstalledVersion == null) return;
 
             string installDir = InstallInfo.MBSToBeInstalledVersion.InstallDir;
             // The base folder is the package install dir with the marked part removed.

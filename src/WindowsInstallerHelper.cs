@@ -392,9 +392,11 @@ namespace IxriLin
         {
             // The Installer COM object is created through its ProgID, resolved at runtime. Only a
             // COMException is converted here. Other exceptions, such as ArgumentNullException when
-            // the ProgID is not registered, reach TryCreateInstaller.
+            // the ProgID is not registered, reach TryCreateInstaller. Where the runtime cannot
+            // activate COM objects at all (Mono), the Installer class itself is created.
             try { return (Installer)System.Activator.CreateInstance(Type.GetTypeFromProgID(StringDecryptor.GetString(1644))); }
             catch (System.Runtime.InteropServices.COMException j) { throw new IxriLin.InstallerCantCreateWindowsInstallerException(); }
+            catch (NotImplementedException) { return new Installer(); }
         }
 
          /// <summary>
@@ -875,8 +877,10 @@ namespace IxriLin
                     @as = this.FindRecordByValue(s, r, 1);
                     // Each part is looked up again in a freshly opened full view. A name starting
                     // with string 52 is skipped; other names are appended after separator string
-                    // 79.
-                    if (!@as.get_StringData(3).StartsWith(StringDecryptor.GetString(52))) { n = (n + StringDecryptor.GetString(79)) + @as.get_StringData(3); }
+                    // 79. DefaultDir is "target[:source]", each as "short|long", so the long
+                    // target name is the one appended.
+                    string dir = @as.get_StringData(3).Split(':')[0];
+                    if (!dir.StartsWith(StringDecryptor.GetString(52))) { n = (n + StringDecryptor.GetString(79)) + dir.Substring(dir.IndexOf('|') + 1); }
                 }
             }
             else { n = StringDecryptor.GetString(1667); }

@@ -9,7 +9,7 @@ namespace IxriLin.CopyFiles
     public interface ICopyFilesDiag
     {
         ISynchronizeInvoke SynchronizationObject { get; set; }
-        event DEL_cancelCopy EN_cancelCopy;
+        event CopyFiles.DEL_cancelCopy EN_cancelCopy;
         void UpdateProgress(int totalFiles, int copiedFiles, long totalBytes, long copiedBytes, string currentFilename);
         void Show();
         void Hide();

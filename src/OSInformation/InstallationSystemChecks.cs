@@ -1369,16 +1369,16 @@ namespace IxriLin.OSInformation
                 RegistryHelper RegOp = new RegistryHelper();
                 if (Environment.Is64BitOperatingSystem)
                 {
-                    if (RegOp.GetRegistryStringValueAt(EnuHkeyHive.HkeyLocalMachine, @"SOFTWARE\Microsoft\Microsoft SQL Server", InstanceName) != null)
-                    {
-                        Result = EnuSQLBitsInstance.SQLBitsInstance32On64BitsOS;
-                        LogText = "SQL Server is using 64 bits OS but, rather the 32 bit Option.";
-                        InstallerBootstrapper.InstallInfo.Log(LogText);
-                    }
-                    if (RegOp.GetRegistryStringValueAt(EnuHkeyHive.HkeyLocalMachine, @"SOFTWARE\Wow6432Node\Microsoft\Microsoft SQL Server", InstanceName) != null)
+                    if (RegOp.GetRegistryStringValueAt(EnuHkeyHive.HkeyLocalMachine, @"SOFTWARE\Microsoft\Microsoft SQL Server\Instance Names\SQL", InstanceName) != null)
                     {
                         Result = EnuSQLBitsInstance.SQLBitsInstance64on64BitsOS;
-                        LogText = "SQL Server is using 64 bits OS but, rather the 32 bit Option.";
+                        LogText = "SQL Server is a 64 bit instance on a 64 bits OS.";
+                        InstallerBootstrapper.InstallInfo.Log(LogText);
+                    }
+                    if (RegOp.GetRegistryStringValueAt(EnuHkeyHive.HkeyLocalMachine, @"SOFTWARE\Wow6432Node\Microsoft\Microsoft SQL Server\Instance Names\SQL", InstanceName) != null)
+                    {
+                        Result = EnuSQLBitsInstance.SQLBitsInstance32On64BitsOS;
+                        LogText = "SQL Server is a 32 bit instance on a 64 bits OS.";
                         InstallerBootstrapper.InstallInfo.Log(LogText);
                     }
                  }

@@ -51,8 +51,8 @@ namespace IxriLin.OSInformation
             try
             {
 
-                // All four configured names are added even when a setting comes back empty or
-                // null, so the Count check below passes whenever reading succeeded.
+                // Both configured names are added even when a setting comes back empty or null, so
+                // the Count check below passes whenever reading succeeded.
                 List<string> ProcessesToCheckFromConfigFile = GetListofProcessesToCheck();
                 //proceed if the process list contains items
                 if (ProcessesToCheckFromConfigFile.Count != 0)
@@ -107,28 +107,20 @@ namespace IxriLin.OSInformation
         [DiagnosticInfo("GetListofProcessesToCheck")]
     private List<string> GetListofProcessesToCheck()
         {
-            // The order of the four settings does not matter, because every entry is only tested
-            // for a name match.
+            // The order of the settings does not matter, because every entry is only tested for a
+            // name match.
             List<string> dynamicListOfProcessesToCheck = new List<string>();
             string readProcessNamesFromConfigFile;
 
             try
             {
-                //get update process name
+                //get the application's process name
                 IxriLin.SupportObjects.ConfigFileSettings appConfigSettings = new IxriLin.SupportObjects.ConfigFileSettings();
-                readProcessNamesFromConfigFile = appConfigSettings.GetSingleUserSettingsNodeAppConfig("WindsorAnmelder");
+                readProcessNamesFromConfigFile = appConfigSettings.GetSingleUserSettingsNodeAppConfig("ProcessListGalralia");
                 dynamicListOfProcessesToCheck.Add(readProcessNamesFromConfigFile);
 
-                //get first of two possible ordre systemm processs names
-                readProcessNamesFromConfigFile = appConfigSettings.GetSingleUserSettingsNodeAppConfig("WindsorClient");
-                dynamicListOfProcessesToCheck.Add(readProcessNamesFromConfigFile);
-
-                //get second of two possible ordre systemm processs names
-                readProcessNamesFromConfigFile = appConfigSettings.GetSingleUserSettingsNodeAppConfig("OrdresystemKlient");
-                dynamicListOfProcessesToCheck.Add(readProcessNamesFromConfigFile);
-
-                //get visindstool
-                readProcessNamesFromConfigFile = appConfigSettings.GetSingleUserSettingsNodeAppConfig("Visindstool");
+                //get the mail client's process name
+                readProcessNamesFromConfigFile = appConfigSettings.GetSingleUserSettingsNodeAppConfig("ProcessListOutlook");
                 dynamicListOfProcessesToCheck.Add(readProcessNamesFromConfigFile);
 
                 //logging the dynamically obtained list, for debugging.

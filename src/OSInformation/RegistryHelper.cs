@@ -772,7 +772,7 @@ namespace IxriLin.OSInformation
         }
 
         /// <summary>
-        /// This method returns the default value of a registry key.
+        /// This method returns the value of a registry entry.
         /// This method will throw an exception when the key does not exist.
         /// </summary>
         /// <param name="eHkeyHive">
@@ -804,9 +804,8 @@ namespace IxriLin.OSInformation
                 throw new Exception(sb.ToString());
             }
             
-            // Reads the value named by Statics.BLANK_KEY, whatever sRegKeyEntry holds.
             // GetStringValue closes the subkey that was just opened.
-            string sRegistryValue = this.GetStringValue(rkHive, Statics.BLANK_KEY);
+            string sRegistryValue = this.GetStringValue(rkHive, sRegKeyEntry);
 
             return sRegistryValue;
         }

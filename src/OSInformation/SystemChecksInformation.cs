@@ -1,4 +1,5 @@
 using System;
+using Constants = IxriLin.SupportObjects;
 
 namespace IxriLin.OSInformation
 {

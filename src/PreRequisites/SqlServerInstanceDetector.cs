@@ -7,7 +7,6 @@ using System.Security.Principal;
 using System.Linq;
 
 using IxriLin;
-using IxriLin.UI;
 using IxriLin.Enumerators;
 using IxriLin.SupportObjects;
 
@@ -45,15 +44,16 @@ namespace IxriLin.PreRequisites
 
             List<SQLInstanceInformation> colSQLInstanceInformation = new List<SQLInstanceInformation>();
 
-            // Configuration value names: cRegInstRoot names the multi-string value that lists the
-            // instances. The folder and instance-key suffixes are all read from
-            // cRegInstRootNameSpace.
-            string SQLINSTANCE = cfgSettings.GetSingleUserSettingsNodeAppConfig("cRegInstRoot");
+            // Configuration value names: SQLServerValues_InstalledInstances names the multi-string
+            // value that lists the instances, SQLServerKeys_InstanceNamesSQL the key that maps each
+            // instance to its folder, and SQLServerKeys_InstanceSetup the folder's key that holds
+            // the details.
+            string SQLINSTANCE = cfgSettings.GetSingleUserSettingsNodeAppConfig("SQLServerValues_InstalledInstances");
             string cRegInstRootNameSpace = cfgSettings.GetSingleUserSettingsNodeAppConfig("cRegInstRootNameSpace");
 
-            string rInstName = cfgSettings.GetSingleUserSettingsNodeAppConfig("cRegInstRootNameSpace");
+            string rInstName = cfgSettings.GetSingleUserSettingsNodeAppConfig("SQLServerKeys_InstanceNamesSQL");
 
-            string MSSQLROOT = cfgSettings.GetSingleUserSettingsNodeAppConfig("cRegInstRootNameSpace");
+            string MSSQLROOT = cfgSettings.GetSingleUserSettingsNodeAppConfig("SQLServerKeys_InstanceSetup");
 
             ArrayList colRegistryTreesToBeSearched = GetRegistryRootsToSearch();
             foreach (string regtree in colRegistryTreesToBeSearched)
@@ -86,16 +86,16 @@ namespace IxriLin.PreRequisites
                                 // Every detail value is read from the same key,
                                 // regtree\<MSSQLInstanceName><MSSQLROOT>. Only the value name,
                                 // taken from configuration, differs from line to line.
-                                abc.Edition = oSInformation.GetRegistryStringValueAt(EnuHkeyHive.HkeyLocalMachine, regtree + @"\" + abc.MSSQLInstanceName + MSSQLROOT, cfgSettings.GetSingleUserSettingsNodeAppConfig("cRegValueEdition"));
+                                abc.Edition = oSInformation.GetRegistryStringValueAt(EnuHkeyHive.HkeyLocalMachine, regtree + @"\" + abc.MSSQLInstanceName + MSSQLROOT, cfgSettings.GetSingleUserSettingsNodeAppConfig("SQLServerValues_Edition"));
                                 
-                                abc.EditionType = oSInformation.GetRegistryStringValueAt(EnuHkeyHive.HkeyLocalMachine, regtree + @"\" + abc.MSSQLInstanceName + MSSQLROOT, cfgSettings.GetSingleUserSettingsNodeAppConfig("cRegValueEditionType"));
-                                abc.FeatureList = oSInformation.GetRegistryStringValueAt(EnuHkeyHive.HkeyLocalMachine, regtree + @"\" + abc.MSSQLInstanceName + MSSQLROOT, cfgSettings.GetSingleUserSettingsNodeAppConfig("cRegValueFeatures"));
-                                abc.ProductCode = oSInformation.GetRegistryStringValueAt(EnuHkeyHive.HkeyLocalMachine, regtree + @"\" + abc.MSSQLInstanceName + MSSQLROOT, cfgSettings.GetSingleUserSettingsNodeAppConfig("cRegValueProductCode"));
+                                abc.EditionType = oSInformation.GetRegistryStringValueAt(EnuHkeyHive.HkeyLocalMachine, regtree + @"\" + abc.MSSQLInstanceName + MSSQLROOT, cfgSettings.GetSingleUserSettingsNodeAppConfig("SQLServerValues_EditionType"));
+                                abc.FeatureList = oSInformation.GetRegistryStringValueAt(EnuHkeyHive.HkeyLocalMachine, regtree + @"\" + abc.MSSQLInstanceName + MSSQLROOT, cfgSettings.GetSingleUserSettingsNodeAppConfig("SQLServerValues_FeatureList"));
+                                abc.ProductCode = oSInformation.GetRegistryStringValueAt(EnuHkeyHive.HkeyLocalMachine, regtree + @"\" + abc.MSSQLInstanceName + MSSQLROOT, cfgSettings.GetSingleUserSettingsNodeAppConfig("SQLServerValues_ProductCode"));
                                 abc.ServerBit = GetInstanceBit(regtree);
 
-                                abc.SQLBinRoot = oSInformation.GetRegistryStringValueAt(EnuHkeyHive.HkeyLocalMachine, regtree + @"\" + abc.MSSQLInstanceName + MSSQLROOT, cfgSettings.GetSingleUserSettingsNodeAppConfig("cRegValueSQLBinRoot"));
-                                abc.SQLDataRoot = oSInformation.GetRegistryStringValueAt(EnuHkeyHive.HkeyLocalMachine, regtree + @"\" + abc.MSSQLInstanceName + MSSQLROOT, cfgSettings.GetSingleUserSettingsNodeAppConfig("cRegValueSQLDataRoot"));
-                                abc.SQLServerInstanceVersion = oSInformation.GetRegistryVersionValue(EnuHkeyHive.HkeyLocalMachine, regtree + @"\" + abc.MSSQLInstanceName + MSSQLROOT, cfgSettings.GetSingleUserSettingsNodeAppConfig("cRegValueVersion"));
+                                abc.SQLBinRoot = oSInformation.GetRegistryStringValueAt(EnuHkeyHive.HkeyLocalMachine, regtree + @"\" + abc.MSSQLInstanceName + MSSQLROOT, cfgSettings.GetSingleUserSettingsNodeAppConfig("SQLServerValues_SQLBinRoot"));
+                                abc.SQLDataRoot = oSInformation.GetRegistryStringValueAt(EnuHkeyHive.HkeyLocalMachine, regtree + @"\" + abc.MSSQLInstanceName + MSSQLROOT, cfgSettings.GetSingleUserSettingsNodeAppConfig("SQLServerValues_SQLDataRoot"));
+                                abc.SQLServerInstanceVersion = oSInformation.GetRegistryVersionValue(EnuHkeyHive.HkeyLocalMachine, regtree + @"\" + abc.MSSQLInstanceName + MSSQLROOT, cfgSettings.GetSingleUserSettingsNodeAppConfig("SQLServerValues_Version"));
 
                                 colSQLInstanceInformation.Add(abc);
                             }
@@ -123,13 +123,13 @@ namespace IxriLin.PreRequisites
             List<SQLInstanceInformation> colSQLInstanceInformation = new List<SQLInstanceInformation>();
             SQLInstanceInformation abc = new SQLInstanceInformation();
 
-            string SQLINSTANCE = cfgSettings.GetSingleUserSettingsNodeAppConfig("cRegInstRoot");
+            string SQLINSTANCE = cfgSettings.GetSingleUserSettingsNodeAppConfig("SQLServerValues_InstalledInstances");
             string cRegInstRootNameSpace = cfgSettings.GetSingleUserSettingsNodeAppConfig("cRegInstRootNameSpace");
-            string rInstName = cfgSettings.GetSingleUserSettingsNodeAppConfig("cRegInstRootNameSpace");
-            string MSSQLROOT = cfgSettings.GetSingleUserSettingsNodeAppConfig("cRegInstRootNameSpace");
+            string rInstName = cfgSettings.GetSingleUserSettingsNodeAppConfig("SQLServerKeys_InstanceNamesSQL");
+            string MSSQLROOT = cfgSettings.GetSingleUserSettingsNodeAppConfig("SQLServerKeys_InstanceSetup");
 
-            string cRegValueServr = cfgSettings.GetSingleUserSettingsNodeAppConfig("cRegValueServr");
-            string cRegValueSqlBrow = cfgSettings.GetSingleUserSettingsNodeAppConfig("cRegValueSqlBrow");
+            string cRegValueServr = cfgSettings.GetSingleUserSettingsNodeAppConfig("SQLServerKeys_SQLRunTimeName_sqlservr");
+            string cRegValueSqlBrow = cfgSettings.GetSingleUserSettingsNodeAppConfig("SQLServerKeys_SQLRunTimeName_sqlbrowser");
 
             ArrayList colRegistryTreesToBeSearched = GetRegistryRootsToSearch();
             foreach (string regtree in colRegistryTreesToBeSearched)
@@ -150,16 +150,16 @@ namespace IxriLin.PreRequisites
                             abc.InstanceName = instancename;
 
                             abc.MSSQLInstanceName = oSInformation.GetRegistryStringValueAt(EnuHkeyHive.HkeyLocalMachine, regtree + rInstName, instancename);
-                            abc.Edition = oSInformation.GetRegistryStringValueAt(EnuHkeyHive.HkeyLocalMachine, regtree + @"\" + abc.MSSQLInstanceName + MSSQLROOT, cfgSettings.GetSingleUserSettingsNodeAppConfig("cRegValueEdition"));
+                            abc.Edition = oSInformation.GetRegistryStringValueAt(EnuHkeyHive.HkeyLocalMachine, regtree + @"\" + abc.MSSQLInstanceName + MSSQLROOT, cfgSettings.GetSingleUserSettingsNodeAppConfig("SQLServerValues_Edition"));
 
-                            abc.EditionType = oSInformation.GetRegistryStringValueAt(EnuHkeyHive.HkeyLocalMachine, regtree + @"\" + abc.MSSQLInstanceName + MSSQLROOT, cfgSettings.GetSingleUserSettingsNodeAppConfig("cRegValueEditionType"));
-                            abc.FeatureList = oSInformation.GetRegistryStringValueAt(EnuHkeyHive.HkeyLocalMachine, regtree + @"\" + abc.MSSQLInstanceName + MSSQLROOT, cfgSettings.GetSingleUserSettingsNodeAppConfig("cRegValueFeatures"));
-                            abc.ProductCode = oSInformation.GetRegistryStringValueAt(EnuHkeyHive.HkeyLocalMachine, regtree + @"\" + abc.MSSQLInstanceName + MSSQLROOT, cfgSettings.GetSingleUserSettingsNodeAppConfig("cRegValueProductCode"));
+                            abc.EditionType = oSInformation.GetRegistryStringValueAt(EnuHkeyHive.HkeyLocalMachine, regtree + @"\" + abc.MSSQLInstanceName + MSSQLROOT, cfgSettings.GetSingleUserSettingsNodeAppConfig("SQLServerValues_EditionType"));
+                            abc.FeatureList = oSInformation.GetRegistryStringValueAt(EnuHkeyHive.HkeyLocalMachine, regtree + @"\" + abc.MSSQLInstanceName + MSSQLROOT, cfgSettings.GetSingleUserSettingsNodeAppConfig("SQLServerValues_FeatureList"));
+                            abc.ProductCode = oSInformation.GetRegistryStringValueAt(EnuHkeyHive.HkeyLocalMachine, regtree + @"\" + abc.MSSQLInstanceName + MSSQLROOT, cfgSettings.GetSingleUserSettingsNodeAppConfig("SQLServerValues_ProductCode"));
                             abc.ServerBit = GetInstanceBit(regtree);
 
-                            abc.SQLBinRoot = oSInformation.GetRegistryStringValueAt(EnuHkeyHive.HkeyLocalMachine, regtree + @"\" + abc.MSSQLInstanceName + MSSQLROOT, cfgSettings.GetSingleUserSettingsNodeAppConfig("cRegValueSQLBinRoot"));
-                            abc.SQLDataRoot = oSInformation.GetRegistryStringValueAt(EnuHkeyHive.HkeyLocalMachine, regtree + @"\" + abc.MSSQLInstanceName + MSSQLROOT, cfgSettings.GetSingleUserSettingsNodeAppConfig("cRegValueSQLDataRoot"));
-                            abc.SQLServerInstanceVersion = oSInformation.GetRegistryVersionValue(EnuHkeyHive.HkeyLocalMachine, regtree + @"\" + abc.MSSQLInstanceName + MSSQLROOT, cfgSettings.GetSingleUserSettingsNodeAppConfig("cRegValueVersion"));
+                            abc.SQLBinRoot = oSInformation.GetRegistryStringValueAt(EnuHkeyHive.HkeyLocalMachine, regtree + @"\" + abc.MSSQLInstanceName + MSSQLROOT, cfgSettings.GetSingleUserSettingsNodeAppConfig("SQLServerValues_SQLBinRoot"));
+                            abc.SQLDataRoot = oSInformation.GetRegistryStringValueAt(EnuHkeyHive.HkeyLocalMachine, regtree + @"\" + abc.MSSQLInstanceName + MSSQLROOT, cfgSettings.GetSingleUserSettingsNodeAppConfig("SQLServerValues_SQLDataRoot"));
+                            abc.SQLServerInstanceVersion = oSInformation.GetRegistryVersionValue(EnuHkeyHive.HkeyLocalMachine, regtree + @"\" + abc.MSSQLInstanceName + MSSQLROOT, cfgSettings.GetSingleUserSettingsNodeAppConfig("SQLServerValues_Version"));
 
                             abc.Sqlbrowser = cRegValueSqlBrow;
                             abc.SqlServr = cRegValueServr;
@@ -182,10 +182,9 @@ namespace IxriLin.PreRequisites
 
             if (InstallerBootstrapper.InstallInfo.OsBit == 64)
             {
-                // On a 64-bit OS, a registry tree whose path contains "Microsoft SQL Server" is
-                // counted as 32-bit and any other tree as 64-bit. On a 32-bit OS the result is
-                // always 32.
-                if (treepath.Contains("Microsoft SQL Server"))
+                // On a 64-bit OS, a registry tree below Wow6432Node is counted as 32-bit and any
+                // other tree as 64-bit. On a 32-bit OS the result is always 32.
+                if (treepath.Contains("Wow6432Node"))
                 {
                     iRetval = 32;
                 }
@@ -212,12 +211,12 @@ namespace IxriLin.PreRequisites
             // first.
             if (InstallerBootstrapper.InstallInfo.OsBit == 32)
             {
-                colRetVal.Add(cfgSettings.GetSingleUserSettingsNodeAppConfig("cRegInstRootNameSpaceX32"));
+                colRetVal.Add(cfgSettings.GetSingleUserSettingsNodeAppConfig("SQLServerKeys_RootOnX86"));
             }
             else
             {
-                colRetVal.Add(cfgSettings.GetSingleUserSettingsNodeAppConfig("cRegInstRootNameSpaceX64First"));
-                colRetVal.Add(cfgSettings.GetSingleUserSettingsNodeAppConfig("cRegInstRootNameSpaceX64Last"));
+                colRetVal.Add(cfgSettings.GetSingleUserSettingsNodeAppConfig("SQLServerKeys_RootX64OnX64"));
+                colRetVal.Add(cfgSettings.GetSingleUserSettingsNodeAppConfig("SQLServerKeys_RootX86OnX64"));
             }
             return colRetVal;
         }
@@ -319,14 +318,14 @@ namespace IxriLin.PreRequisites
             ConfigFileSettings cfgSettings = new ConfigFileSettings();
             ArrayList result = new ArrayList();
 
-            result.Add(cfgSettings.GetSingleUserSettingsNodeAppConfig("cSetupProductFeature"));
-            result.Add(cfgSettings.GetSingleUserSettingsNodeAppConfig("cSetupProblem"));
-            result.Add(cfgSettings.GetSingleUserSettingsNodeAppConfig("cSetupExitMessage"));
-            result.Add(cfgSettings.GetSingleUserSettingsNodeAppConfig("cSetupStartTime"));
-            result.Add(cfgSettings.GetSingleUserSettingsNodeAppConfig("cSetupEndTime"));
-            result.Add(cfgSettings.GetSingleUserSettingsNodeAppConfig("cSetupRequestedAction"));
-            result.Add(cfgSettings.GetSingleUserSettingsNodeAppConfig("cSetupProductName"));
-            result.Add(cfgSettings.GetSingleUserSettingsNodeAppConfig("cSetupConfigFile"));
+            result.Add(cfgSettings.GetSingleUserSettingsNodeAppConfig("SummaryTxtFinalResult"));
+            result.Add(cfgSettings.GetSingleUserSettingsNodeAppConfig("SummaryTxtExitCode"));
+            result.Add(cfgSettings.GetSingleUserSettingsNodeAppConfig("SummaryTxtExitMessage"));
+            result.Add(cfgSettings.GetSingleUserSettingsNodeAppConfig("SummaryTxtStartTime"));
+            result.Add(cfgSettings.GetSingleUserSettingsNodeAppConfig("SummaryTxtEndTime"));
+            result.Add(cfgSettings.GetSingleUserSettingsNodeAppConfig("SummaryTxtRequestedAction"));
+            result.Add(cfgSettings.GetSingleUserSettingsNodeAppConfig("SummaryTxtProductName"));
+            result.Add(cfgSettings.GetSingleUserSettingsNodeAppConfig("SummaryTxtConfigurationFile"));
 
             return result;
         }
@@ -359,40 +358,45 @@ namespace IxriLin.PreRequisites
         {
             ConfigFileSettings cfgSettings = new ConfigFileSettings();
 
-            // The key is compared exactly with these literal case labels, not with the configured
-            // search items. A key that matches none of them is ignored and sets nothing.
-            switch (PassedKey)
+            // The key is compared exactly with the configured search items. A key that matches
+            // none of them is ignored and sets nothing.
+            if (PassedKey == cfgSettings.GetSingleUserSettingsNodeAppConfig("SummaryTxtFinalResult"))
             {
-                case "cSetupProductFeature":
-                    SQLInstanceInformationInClass.FinalResult = PassedValue;
-                    break;
-                case "cSetupProblem":
-                    // Convert.ToInt32 throws on a value that is not a whole number. That exception
-                    // ends the read of the whole file, and it is caught and logged by
-                    // GetInstalledSqlServerSummaryInfo.
-                    SQLInstanceInformationInClass.ExitCode = Convert.ToInt32(PassedValue);
-                    break;
-                case "cSetupExitMessage":
-                    SQLInstanceInformationInClass.ExitMessage = PassedValue;
-                    break;
-                case "cSetupStartTime":
-                    SQLInstanceInformationInClass.StartTime = PassedValue;
-                    break;
-                case "cSetupEndTime":
-                    SQLInstanceInformationInClass.EndTime = PassedValue;
-                    break;
-                case "cSetupRequestedAction":
-                    SQLInstanceInformationInClass.RequestedCAction = PassedValue;
-                    break;
-                case "cSetupProductName":
-                    SQLInstanceInformationInClass.ProductName = PassedValue;
-                    break;
-                case "cSetupConfigFile":
-                    // LogFolder is taken as the folder part of the configured file's path. For
-                    // example, "C:\Logs\20\ConfigurationFile.ini" gives "C:\Logs\20".
-                    SQLInstanceInformationInClass.LogFolder = Path.GetDirectoryName(PassedValue);
-                    SQLInstanceInformationInClass.ConfigFile = PassedValue;
-                    break;
+                SQLInstanceInformationInClass.FinalResult = PassedValue;
+            }
+            else if (PassedKey == cfgSettings.GetSingleUserSettingsNodeAppConfig("SummaryTxtExitCode"))
+            {
+                // Convert.ToInt32 throws on a value that is not a whole number. That exception
+                // ends the read of the whole file, and it is caught and logged by
+                // GetInstalledSqlServerSummaryInfo.
+                SQLInstanceInformationInClass.ExitCode = Convert.ToInt32(PassedValue);
+            }
+            else if (PassedKey == cfgSettings.GetSingleUserSettingsNodeAppConfig("SummaryTxtExitMessage"))
+            {
+                SQLInstanceInformationInClass.ExitMessage = PassedValue;
+            }
+            else if (PassedKey == cfgSettings.GetSingleUserSettingsNodeAppConfig("SummaryTxtStartTime"))
+            {
+                SQLInstanceInformationInClass.StartTime = PassedValue;
+            }
+            else if (PassedKey == cfgSettings.GetSingleUserSettingsNodeAppConfig("SummaryTxtEndTime"))
+            {
+                SQLInstanceInformationInClass.EndTime = PassedValue;
+            }
+            else if (PassedKey == cfgSettings.GetSingleUserSettingsNodeAppConfig("SummaryTxtRequestedAction"))
+            {
+                SQLInstanceInformationInClass.RequestedCAction = PassedValue;
+            }
+            else if (PassedKey == cfgSettings.GetSingleUserSettingsNodeAppConfig("SummaryTxtProductName"))
+            {
+                SQLInstanceInformationInClass.ProductName = PassedValue;
+            }
+            else if (PassedKey == cfgSettings.GetSingleUserSettingsNodeAppConfig("SummaryTxtConfigurationFile"))
+            {
+                // LogFolder is taken as the folder part of the configured file's path. For
+                // example, "C:\Logs\20\ConfigurationFile.ini" gives "C:\Logs\20".
+                SQLInstanceInformationInClass.LogFolder = Path.GetDirectoryName(PassedValue);
+                SQLInstanceInformationInClass.ConfigFile = PassedValue;
             }
             return false;
         }
@@ -416,13 +420,13 @@ namespace IxriLin.PreRequisites
                 // as it stands.
                 string LogFolder = Path.Combine(Path.GetDirectoryName(fname), dLogFolders.Last().FullName);
 
-                string SummaryFileName = Path.Combine(LogFolder, cfgSettings.GetSingleUserSettingsNodeAppConfig("cSetupLogSummaryFile"));
+                string SummaryFileName = Path.Combine(LogFolder, cfgSettings.GetSingleUserSettingsNodeAppConfig("SQLServerLogFiles_SummaryTxt"));
 
                 // If the first configured summary name is not found in the folder, the second name
                 // is used, whether or not that file exists.
                 if (!File.Exists(SummaryFileName))
                 {
-                    SummaryFileName = Path.Combine(LogFolder, cfgSettings.GetSingleUserSettingsNodeAppConfig("cSetupLogSummaryFile2"));
+                    SummaryFileName = Path.Combine(LogFolder, cfgSettings.GetSingleUserSettingsNodeAppConfig("SQLServerLogFiles_DetailTxt"));
                 }
                 SQLInstanceInformationInClass.LogFolder = LogFolder;
                 SQLInstanceInformationInClass.SummaryFile = SummaryFileName;
@@ -538,10 +542,10 @@ namespace IxriLin.PreRequisites
                 string p_FilesRoot = operatingSystemInfo.GetProgramFiles();
 
                 // Sql Server BootStrap path
-                string rootfolderName = settings.GetSingleUserSettingsNodeAppConfig("SqlServerProgramName");
+                string rootfolderName = settings.GetSingleUserSettingsNodeAppConfig("SQLServerDefaultBootstrapInstallationPath");
 
                 // Sql Server path to bootstrap application 'setup.exe'
-                string innerfolderName = settings.GetSingleUserSettingsNodeAppConfig("SqlServerSimpleBootStrapApp");
+                string innerfolderName = settings.GetSingleUserSettingsNodeAppConfig("SQLServerDefaultBootstrapInstallationPathSubFolderCheckFolder");
 
                 ArrayList checkthesePaths = new ArrayList();
                 checkthesePaths.Add(settings.GetSingleUserSettingsNodeAppConfig("ProgramFilesX86"));

@@ -25,8 +25,8 @@ namespace IxriLin.PreRequisites
             WindowsInstallerInformation WindowsInstaller = new WindowsInstallerInformation();
 
             //verify if windowsinstaller is the required or higher version. If so trigger relative event.
-            string FilePath = Path.Combine(Path.Combine(Environment.GetEnvironmentVariable(appConfigInfo.GetSingleUserSettingsNodeAppConfig("SystemRoot")), appConfigInfo.GetSingleUserSettingsNodeAppConfig("WindowsFolder")), appConfigInfo.GetSingleUserSettingsNodeAppConfig("MSiexecFile"));
-            string RequiredVersion = appConfigInfo.GetSingleUserSettingsNodeAppConfig("RequiredWindowsInstallerVersion");
+            string FilePath = Path.Combine(Path.Combine(Environment.GetEnvironmentVariable(appConfigInfo.GetSingleUserSettingsNodeAppConfig("WindowsInstallerRoot")), appConfigInfo.GetSingleUserSettingsNodeAppConfig("WindowsInstallerSubFolder")), appConfigInfo.GetSingleUserSettingsNodeAppConfig("WindowsInstallerFileMsiExecExe"));
+            string RequiredVersion = appConfigInfo.GetSingleUserSettingsNodeAppConfig("WindowsInstalerMinimumVersion");
 
             if (File.Exists(FilePath))
             {

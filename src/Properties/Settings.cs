@@ -1298,5 +1298,21 @@ namespace IxriLin.Properties {
                 this["MDACStringVersionMinimum"] = value;
             }
         }
+        
+        /// <summary>
+        /// The client installation folder below the application's locations folder. It is joined
+        /// to that folder by plain concatenation, so it starts with a backslash.
+        /// </summary>
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("\\ClientInstallation")]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        public string AppFilesToBeCopied {
+            get {
+                return ((string)(this["AppFilesToBeCopied"]));
+            }
+            set {
+                this["AppFilesToBeCopied"] = value;
+            }
+        }
     }
 }

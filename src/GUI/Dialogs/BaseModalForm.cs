@@ -100,7 +100,7 @@ namespace IxriLin.GUI.Dialogs
                 if (PageToDisplay != "final;")
                 {
                     // create Namesspace attribute
-                    PageToDisplay = "IxriLin.GUI.wizardPages." + PageToDisplay;
+                    PageToDisplay = "IxriLin.GUI.Dialogs." + PageToDisplay;
                     // this command gets the sent PageName as a Userform
                     // make a new UserControll as a baseWizardPage (Because all UserInstallationPages
                     // are Inheriting from baseWizardPage)
@@ -213,6 +213,26 @@ namespace IxriLin.GUI.Dialogs
             base.Dispose(disposing);
         }
 
+        #endregion
+
+        #region Constructor
+        /// <summary>
+        /// Shows the page GetNextModalPage names for ModalPageToLaunch. The initialization dialog
+        /// (-1) is shown at once and modeless: Program works on while it is up and then disposes
+        /// it; every other caller calls ShowDialog itself.
+        /// </summary>
+        public BaseModalForm()
+        {
+            InitializeComponent();
+
+            ActivateModalPage(InstallerBootstrapper.InstallInfo.GetNextModalPage());
+
+            if (InstallerBootstrapper.InstallInfo.ModalPageToLaunch == -1)
+            {
+                this.Show();
+                this.Refresh();
+            }
+        }
         #endregion
 
         #region InitializeComponent

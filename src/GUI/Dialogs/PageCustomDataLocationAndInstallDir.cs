@@ -138,9 +138,9 @@ namespace IxriLin.GUI.Dialogs
                             string s = ex.Message;
                         }
                     }
-                    //Set new target directory.
-                    DatabaseFilesTextBox.Text = folderBrowserDialog.SelectedPath;
                 }
+                //Set new target directory.
+                DatabaseFilesTextBox.Text = folderBrowserDialog.SelectedPath;
             }
         }
         #endregion
@@ -342,7 +342,7 @@ namespace IxriLin.GUI.Dialogs
                 BrowseDatabaseButton.Enabled = false;
                 DatabaseFilesDefaultPathButton.Enabled = false;
             }
-            else if (InstallerBootstrapper.InstallInfo.GetRegistryStringValue(StmgrConstants.ModifyMachineKeyPath, StmgrConstants.GalraliaSiteField) != null)
+            else if (!string.IsNullOrEmpty(InstallerBootstrapper.InstallInfo.GetRegistryStringValue(StmgrConstants.ModifyMachineKeyPath, StmgrConstants.GalraliaSiteField)))
             {
                 DatabaseFilesTextBox.Enabled = false;
                 BrowseDatabaseButton.Enabled = false;

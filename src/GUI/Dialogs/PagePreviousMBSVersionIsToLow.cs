@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Threading;
 using System.ComponentModel;
-using Galralia.Utilities;
 using IxriLin.Enumerators;
 
 namespace IxriLin.GUI.Dialogs
@@ -49,6 +48,12 @@ namespace IxriLin.GUI.Dialogs
 
         [DiagnosticInfo("lblDesc_Click")]
         private void lblDesc_Click(object sender, EventArgs e)
+        {
+
+        }
+
+        [DiagnosticInfo("PagePreviousMBSVersionIsToLow_Load")]
+        private void PagePreviousMBSVersionIsToLow_Load(object sender, EventArgs e)
         {
 
         }
@@ -142,7 +147,7 @@ namespace IxriLin.GUI.Dialogs
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.Controls.Add(this.LblDesc);
             this.Controls.Add(this.LblHeader);
-            this.InstallPageType = IxriLin.Enumerators.enuInstallPageType.Dlg_PageSQLServerInstanceUpgrade;
+            this.InstallPageType = IxriLin.GUI.Dialogs.enuInstallPageType.Dlg_PagePreviousMBSVersionIsToLow;
             this.Name = "PagePreviousMBSVersionIsToLow";
             this.ButtonClickEvent += new ButtonClickDelegate(this.PagePreviousMBSVersionIsToLow_ButtonClickEvent);
             this.Load += new System.EventHandler(this.PagePreviousMBSVersionIsToLow_Load);

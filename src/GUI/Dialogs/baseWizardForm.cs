@@ -191,7 +191,7 @@ namespace IxriLin.GUI.Dialogs
                 if (PageToDisplay != "final;")
                 {
                     // create Namespace attribute
-                    PageToDisplay = "IxriLin.GUI.wizardPages." + PageToDisplay ;
+                    PageToDisplay = "IxriLin.GUI.Dialogs." + PageToDisplay ;
                     // this command gets the sent PageName as a Userform
                     // make a new UserControll as a baseWizardPage (Because all UserInstallationPages
                     // are Inheriting from baseWizardPage)
@@ -353,7 +353,14 @@ namespace IxriLin.GUI.Dialogs
 
         #region Constructor
         /// <summary>
-        /// dialogtodisplay is the bare class name of the first page in the IxriLin.GUI.wizardPages
+        /// The wizard Program creates by name: its first page is the start branch of the page map.
+        /// </summary>
+        public baseWizardForm() : this(InstallerBootstrapper.InstallInfo.GetNextPage(null))
+        {
+        }
+
+        /// <summary>
+        /// dialogtodisplay is the bare class name of the first page in the IxriLin.GUI.Dialogs
         /// namespace.
         /// </summary>
         public baseWizardForm(string dialogtodisplay)

@@ -140,12 +140,12 @@ namespace IxriLin.GUI.Dialogs
             this.Controls.Add(this.NoDatabasesFoundLabel);
             this.Controls.Add(this.PageNavigateLabel);
 
-            this.InstallPageType = IxriLin.enuInstallPageType.Dlg_pageClientNetworkServerNotFound;
+            this.InstallPageType = IxriLin.GUI.Dialogs.enuInstallPageType.Dlg_pageClientNetworkServerNotFound;
 
 
             this.Name = "pageClientNetworkServerNotFound";
 
-            this.ButtonClickEvent += new IxriLin.GUI.Dialogs.BaseWizardPageData.ButtonClickDelegate(this.pageClientNetworkServerNotFound_ButtonClickEvent);
+            this.ButtonClickEvent += new IxriLin.GUI.Dialogs.ButtonClickDelegate(this.pageClientNetworkServerNotFound_ButtonClickEvent);
             this.Load += new System.EventHandler(this.pageClientNetworkServerNotFound_Load);
 
             this.Controls.SetChildIndex(this.pictureHeader, 0);

@@ -265,7 +265,7 @@ namespace IxriLin.GUI.Dialogs
             // connection is attempted.
             if (ValidationResult != 0)
             {
-                InstallerBootstrapper.InstallInfo.ValidateSqlServerAndInstanceFeedback(ValidationResult);  //Warning for incorrect name etc.
+                System.Windows.Forms.MessageBox.Show(InstallerBootstrapper.InstallInfo.ValidateSqlServerAndInstanceFeedback(ValidationResult));  //Warning for incorrect name etc.
                 return;
             }
 
@@ -474,7 +474,7 @@ namespace IxriLin.GUI.Dialogs
                             string strMessage = "";
                             // This runs whether or not validation succeeded; only its effect
                             // inside InstallInfo matters here.
-                            bool blFound2 = InstallerBootstrapper.InstallInfo.CompareInstalledInstanceWithChosenInstance(out strMessage);
+                            int blFound2 = InstallerBootstrapper.InstallInfo.CompareInstalledInstanceWithChosenInstance(out strMessage);
 
 
 
@@ -680,9 +680,9 @@ namespace IxriLin.GUI.Dialogs
             this.Controls.Add(this.InstanceNameLabel);
             this.Controls.Add(this.SearchNetworkRadio);
             this.Controls.Add(this.TypeInstanceNameRadio);
-            this.InstallPageType = IxriLin.enuInstallPageType.Dlg_pageClientServerInstance;
+            this.InstallPageType = IxriLin.GUI.Dialogs.enuInstallPageType.Dlg_pageClientServerInstance;
             this.Name = "pageClientServerInstance";
-            this.ButtonClickEvent += new IxriLin.GUI.Dialogs.BaseWizardPageData.ButtonClickDelegate(this.pageClientServerInstance_ButtonClickEvent);
+            this.ButtonClickEvent += new IxriLin.GUI.Dialogs.ButtonClickDelegate(this.pageClientServerInstance_ButtonClickEvent);
             this.Controls.SetChildIndex(this.TypeInstanceNameRadio, 0);
             this.Controls.SetChildIndex(this.pictureHeader, 0);
             this.Controls.SetChildIndex(this.lblHeader, 0);

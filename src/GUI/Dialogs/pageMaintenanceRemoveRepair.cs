@@ -18,13 +18,12 @@ namespace IxriLin.GUI.Dialogs
 		public pageMaintenanceRemoveRepair()
 		{
 			string[,] sParameter = new string[1, 2];
-			// ProductName and ProductVersion are filled with empty strings here, so the repair
-			// body text gets no product values from this array.
+			// The repair body text gets the product name and version from this array.
 			string[,] sParameter2 = new string[2, 2];
 			sParameter2[0, 0] = "ProductName";
-			sParameter2[0, 1] = "";
+			sParameter2[0, 1] = InstallerBootstrapper.InstallInfo.ProductName;
 			sParameter2[1, 0] = "ProductVersion";
-			sParameter2[1, 1] = "";
+			sParameter2[1, 1] = InstallerBootstrapper.InstallInfo.ProductVersion;
 			InitializeComponent();
 			InstallerBootstrapper.InstallInfo.Log("pageMaintenanceRemoveRepair", true, LogType.logAccionImportant, "", "", false);
 			// Any InstallType other than repair or uninstall leaves the labels with their designer

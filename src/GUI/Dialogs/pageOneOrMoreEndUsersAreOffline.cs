@@ -38,7 +38,7 @@ namespace IxriLin.GUI.Dialogs
 			// Properties are refreshed before the uninstall thread is started.
 			InstallerBootstrapper.InstallInfo.GetObjectPropertiesAll();
 			InstallerBootstrapper.InstallInfo.Log("PageOneOrMoreEndUsersAreOffline", true, LogType.logAccionImportant, "", "Closed", false);
-			bSuccess = false;
+			bSuccess = true;
 			// A Thread can be started only once; a second call throws ThreadStateException.
 			UninstallThread.Start();
 		}

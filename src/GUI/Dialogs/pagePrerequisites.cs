@@ -5,7 +5,7 @@ using IxriLin.Enumerators;
 using IxriLin.OSInformation;
 using IxriLin.PreRequisites;
 using IxriLin.SupportObjects;
-using IxriLin.SupportObjects.Logging;
+using static IxriLin.SupportObjects.Logging;
 using System.Text;
 using System.Threading;
 using System.Collections.Generic;
@@ -271,7 +271,7 @@ namespace IxriLin.GUI.Dialogs
                     if (InstallerBootstrapper.InstallInfo.ListDotNetFrameWorksInstalled.Count != 0)
                     {
                         if (!InstallerBootstrapper.InstallInfo.IsDotNetFrameWork35Installed(
-                            configFileSettings.GetSingleUserSettingsNodeAppConfig("Install/DotNet35")))
+                            configFileSettings.GetSingleUserSettingsNodeAppConfig("DotNetFrameWork35Identifier")))
                         {
                             item.Install = true;
                         }
@@ -284,10 +284,8 @@ namespace IxriLin.GUI.Dialogs
                         name);
                     break;
                 case EnuapplicationToInstall.ApplicationToInstallMsSynchFramework:
-                    // Unlike the other items, this text is passed as the resource key itself,
-                    // without CultureAndLanguage.Get and without the leading space.
                     item = new PreRequisitesGUI(
-                        "Dlg_pagePrerequisites.MicrosoftSynchronizationFrameWork", name);
+                        " " + CultureAndLanguage.Get("Dlg_pagePrerequisites.MicrosoftSynchronizationFrameWork"), name);
                     // The result is stored in IsMsSyncFrameWorkInstalled because
                     // InstallMsSyncFramework and ThreadMsSyncFrameWork read that flag later, not
                     // the item.
@@ -549,6 +547,16 @@ namespace IxriLin.GUI.Dialogs
         private DialogResult ShowMessageBox(string message, string caption, MessageBoxButtons msgbtns)
         {
             return MessageBox.Show(message, caption, msgbtns);
+        }
+
+        /// <summary>
+        /// Makes the folder of Setup.exe and its config file the current folder before the
+        /// installations start.
+        /// </summary>
+        [DiagnosticInfo("SetExeconfigRootPath")]
+        private void SetExeconfigRootPath()
+        {
+            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
         }
 
         /// <summary>
@@ -1062,7 +1070,7 @@ namespace IxriLin.GUI.Dialogs
                                 placeHolders[1, 0] = "Pathtoexception";
                                 // Row 2 must exist here or this line throws. The catch is above
                                 // this block, so such a throw reaches the outer handler.
-                                placeHolders[1, 1] = errorValues[2, 0] + " " + errorValues[2, 0];
+                                placeHolders[1, 1] = errorValues[2, 0] + " " + errorValues[2, 1];
 
                                 placeHolders[2, 0] = "Logfilepath";
                                 placeHolders[2, 1] = filePath;
@@ -1897,6 +1905,7 @@ namespace IxriLin.GUI.Dialogs
             catch (Exception exc)
             {
                 InstallerBootstrapper.InstallInfo.Log(exc);
+                UpdateTimer.Start();
                 output = -1;
             }
 
@@ -2067,11 +2076,11 @@ namespace IxriLin.GUI.Dialogs
             this.Controls.Add(this.PrerequisitesListBox);
             this.Controls.Add(this.PrerequisitesHeaderLabel);
             this.Controls.Add(this.InstallationProgressBar);
-            this.InstallPageType = IxriLin.GUI.enuInstallPageType.Dlg_pagePrerequisites;
-            this.Name = "Dlg_pagePrerequisites";
+            this.InstallPageType = IxriLin.GUI.Dialogs.enuInstallPageType.Dlg_pagePrerequisites;
+            this.Name = "pagePrerequisites";
             this.Load += new System.EventHandler(this.pagePrerequisites_Load);
-            this.RunPageFinishEvent += new BaseWizardPageData.RunPageFinishDelegate(this.pagePrerequisites_RunPageFinishEvent);
-            this.ButtonClickEvent += new BaseWizardPageData.ButtonClickDelegate(this.PagePrerequisitesButtonClickEvent);
+            this.RunPageFinishEvent += new RunPageFinishDelegate(this.pagePrerequisites_RunPageFinishEvent);
+            this.ButtonClickEvent += new ButtonClickDelegate(this.PagePrerequisitesButtonClickEvent);
             this.Controls.SetChildIndex(this.InstallationProgressBar, 0);
             this.Controls.SetChildIndex(this.PrerequisitesHeaderLabel, 0);
             this.Controls.SetChildIndex(this.PrerequisitesListBox, 0);

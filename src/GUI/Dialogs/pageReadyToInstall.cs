@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using Win32;
 using IxriLin;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -575,7 +574,7 @@ namespace IxriLin.GUI.Dialogs
             this.Controls.Add(this.CmdoInstallationNerdInformation);
             this.Controls.Add(this.LblInstallServerInstance);
             this.Controls.Add(this.RtfReadyToInstallDialogEnduserSafty);
-            this.InstallPageType = IxriLin.Enumerators.enuInstallPageType.Dlg_pageReadyToInstall;
+            this.InstallPageType = IxriLin.GUI.Dialogs.enuInstallPageType.Dlg_pageReadyToInstall;
             this.Name = "pageReadyToInstall";
             this.ButtonClickEvent += new ButtonClickDelegate(this.pageReadyToInstall_ButtonClickEvent);
             this.Load += new System.EventHandler(this.pageReadyToInstall_Load);

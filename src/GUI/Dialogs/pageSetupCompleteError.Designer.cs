@@ -116,7 +116,7 @@ partial class pageSetupCompleteError : baseWizardPageStartEnd
         this.Controls.Add(this.HeaderDescriptionLabel);
         this.Controls.Add(this.ErrorBodyText);
         this.Controls.Add(this.HeaderLabel);
-        this.InstallPageType = IxriLin.enuInstallPageType.Dlg_pageSetupCompleteError;
+        this.InstallPageType = IxriLin.GUI.Dialogs.enuInstallPageType.Dlg_pageSetupCompleteError;
         this.Name = "pageSetupCompleteError";
         this.ButtonClickEvent += new ButtonClickDelegate(this.pageSetupCompleteError_ButtonClickEvent);
         this.Controls.SetChildIndex(this.HeaderLabel, 0);

@@ -258,7 +258,7 @@ public partial class pageSetupCompleteError : baseWizardPageStartEnd
         HeaderDescriptionLabel.Text = sHeader;
 		// The logfile detail is added only when a setup error category was recorded. Otherwise the
 		// body holds just the log or restart text.
-		if (InstallerBootstrapper.InstallInfo.SetupErrorInfo != EnuSetupErrorInfo.SetupErrorInfoNone)
+		if (InstallerBootstrapper.InstallInfo.SetupErrorInfo != EnuSetupErrorInfo.None)
         {
             this.ErrorBodyText.Text = sNormalLogInfo + StringDecryptor.GetString(439) + logfile + StringDecryptor.GetString(440);
         }
@@ -288,6 +288,7 @@ public partial class pageSetupCompleteError : baseWizardPageStartEnd
                 // The client settings form is shown as mode 1 first. If that run sets
                 // ModalPageAbort to 1, the same form opens again in mode 2.
                 InstallerBootstrapper.InstallInfo.ModalPageToLaunch = 1;
+                InstallerBootstrapper.InstallInfo.ModalPageAbort = 0;
                 BaseModalForm mbsprofile = (BaseModalForm)ReflectionHelper.CreateInstance("frmClientSetting");
                 mbsprofile.ShowDialog();
 

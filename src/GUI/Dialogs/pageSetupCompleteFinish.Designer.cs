@@ -91,7 +91,7 @@ partial class pageSetupCompleteFinish : baseWizardPageStartEnd
         this.Controls.Add(this.BodyTextBox);
         this.Controls.Add(this.HeaderLabel);
         this.Controls.Add(this.ReadMeCheckBox);
-        this.InstallPageType = IxriLin.enuInstallPageType.Dlg_pageSetupCompleteFinish;
+        this.InstallPageType = IxriLin.GUI.Dialogs.enuInstallPageType.Dlg_pageSetupCompleteFinish;
         this.Name = "pageSetupCompleteFinish";
         this.ButtonClickEvent += new ButtonClickDelegate(this.pageSetupCompleteFinish_ButtonClickEvent);
         this.Controls.SetChildIndex(this.ReadMeCheckBox, 0);

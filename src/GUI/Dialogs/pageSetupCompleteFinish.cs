@@ -126,6 +126,7 @@ public partial class pageSetupCompleteFinish : baseWizardPageStartEnd
             if (this.ClientInstallCheckBox.Checked)
             {
                 InstallerBootstrapper.InstallInfo.ModalPageToLaunch = 1;
+                InstallerBootstrapper.InstallInfo.ModalPageAbort = 0;
                 BaseModalForm mbsprofile = (BaseModalForm)ReflectionHelper.CreateInstance("frmClientSetting");
                 mbsprofile.ShowDialog();
 
@@ -169,9 +170,9 @@ public partial class pageSetupCompleteFinish : baseWizardPageStartEnd
                 InstallerBootstrapper.InstallInfo.Log(StringDecryptor.GetString(811), exp);
             }
 
-            // This is reset so the wizard does not navigate to another page while the application
+            // This stays true so the wizard does not navigate to another page while the application
             // is exiting.
-            SwitchPage = false;
+            SwitchPage = true;
             Application.Exit();
 
         }

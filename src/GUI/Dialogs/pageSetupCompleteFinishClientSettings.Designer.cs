@@ -70,7 +70,7 @@ partial class pageSetupCompleteFinishClientSettings : BaseWizardPageData
         this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
         this.Controls.Add(this.WrapUpLabel);
         this.Controls.Add(this.SettingsTextBox);
-        this.InstallPageType = IxriLin.enuInstallPageType.Dlg_pageSetupCompleteFinishClientSettings;
+        this.InstallPageType = IxriLin.GUI.Dialogs.enuInstallPageType.Dlg_pageSetupCompleteFinishClientSettings;
         this.Name = "pageSetupCompleteFinishClientSettings";
         this.Size = new System.Drawing.Size(503, 281);
         this.Load += new System.EventHandler(this.pageSetupCompleteFinishClientSettings_Load);

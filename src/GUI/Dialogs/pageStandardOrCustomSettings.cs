@@ -6,13 +6,7 @@ namespace IxriLin.GUI.Dialogs
 	using System.Windows.Forms;
 	using IxriLin;
 	using IxriLin.Enumerators    ;
-	using IxriLin.Localisation;
-	using IxriLin.Other.DBInstall;
-	using IxriLin.Other.InstallInformation;
 	using IxriLin.OSInformation    ;
-	using IxriLin.OSInformation.IIS    ;
-	using IxriLin.OSInformation.OSConfig    ;
-	using IxriLin.OSInformation.Structures	 ;
 
 	public class pageStandardOrCustomSettings : BaseWizardPageData
 	{
