@@ -2,9 +2,11 @@
 // installs a package (recording the product under the registry's Uninstall key, with a copy of the
 // package as its cached package), upgrades (a major upgrade removes the products that share the
 // UpgradeCode; REINSTALL=... updates the installed product), repairs (/f) and removes (/x)
-// products. It writes the log /L names and returns Windows Installer's exit code, which it also
-// writes in that log ("MainEngineThread is returning <code>"), since a POSIX exit status keeps only
-// the low eight bits of it. Packages are read through the WindowsInstaller stand-in (libmsi).
+// products; REBOOT=Force ends a successful install with 3010 (restart required), since the
+// stand-in never restarts the machine. It writes the log /L names and returns Windows Installer's
+// exit code, which it also writes in that log ("MainEngineThread is returning <code>"), since a
+// POSIX exit status keeps only the low eight bits of it. Packages are read through the
+// WindowsInstaller stand-in (stubs/interop/WindowsInstaller, libmsi).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -116,7 +118,7 @@ namespace MsiExec
                 if (properties.ContainsKey("REINSTALL"))
                 {
                     Register(package, packagePath, properties, (string)installed.GetValue("InstallLocation", ""));
-                    LogLines.Add("MSI (s): Product: " + package["ProductName"] + " -- Configuration completed successfully.");
+                    LogLines.Add("MSI (s): Product: " + GetValue(package, "ProductName") + " -- Configuration completed successfully.");
                 }
                 else if ((string)installed.GetValue("PackageCode", "") != package["PackageCode"])
                 {
@@ -125,7 +127,7 @@ namespace MsiExec
                 }
                 else
                 {
-                    LogLines.Add("MSI (s): Product: " + package["ProductName"] + " is already installed.");
+                    LogLines.Add("MSI (s): Product: " + GetValue(package, "ProductName") + " is already installed.");
                 }
             }
             else
@@ -141,7 +143,7 @@ namespace MsiExec
                 string installDir;
                 properties.TryGetValue("INSTALLDIR", out installDir);
                 Register(package, packagePath, properties, installDir ?? "");
-                LogLines.Add("MSI (s): Product: " + package["ProductName"] + " -- Installation completed successfully.");
+                LogLines.Add("MSI (s): Product: " + GetValue(package, "ProductName") + " -- Installation completed successfully.");
             }
             return string.Equals(GetValue(properties, "REBOOT"), "Force", StringComparison.OrdinalIgnoreCase) ? RebootRequired : Success;
         }

@@ -1,0 +1,238 @@
+using System;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Runtime.Serialization;
+using IxriLin.OSInformation;
+using IxriLin.OSInformation.HelpFiles;
+using IxriLin.Enumerators;
+using IxriLin.SupportObjects;
+using Microsoft.Win32;
+using Xunit;
+
+namespace System.Runtime.CompilerServices
+{
+    [AttributeUsage(AttributeTargets.Method, Inherited = false)]
+    internal sealed class ModuleInitializerAttribute : Attribute
+    {
+    }
+}
+
+namespace Setup.Tests
+{
+    /// <summary>
+    /// Mono reads MONO_REGISTRY_PATH at the first registry use and keeps that folder for the
+    /// process, so it is set before any test runs: no test reaches the machine's own registry.
+    /// </summary>
+    internal static class TestRegistry
+    {
+        [ModuleInitializer]
+        internal static void UseTemporaryRegistry()
+        {
+            if (Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") == null)
+            {
+                Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH",
+                    Path.Combine(Path.GetTempPath(), "SetupTests-registry-" + Guid.NewGuid().ToString("N")));
+            }
+        }
+    }
+
+    /// <summary>
+    /// The OS area: SQL Server summary reading, registry reads over the seeded Mono registry, the
+    /// firewall manager over the NetFwTypeLib stand-in, services over the ServiceController
+    /// stand-in, INI reads and GetVersionEx through the native stand-in library, and help URIs.
+    /// None of them touches InstallerBootstrapper.InstallInfo.
+    /// </summary>
+    public class OsTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "OsTests-" + Guid.NewGuid().ToString("N"));
+        private readonly string testKey = @"SOFTWARE\OsTests-" + Guid.NewGuid().ToString("N");
+
+        public OsTests()
+        {
+            Directory.CreateDirectory(folder);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(folder, true);
+            Registry.LocalMachine.DeleteSubKeyTree(testKey, false);
+        }
+
+        /// <summary>
+        /// The constructors of these classes reach InstallInfo (logging, settings from the install
+        /// folder); the methods tested do not.
+        /// </summary>
+        private static T Uninitialized<T>()
+        {
+            return (T)FormatterServices.GetUninitializedObject(typeof(T));
+        }
+
+        private const string Summary =
+            "Overall summary:\n" +
+            "  Final result:                  Passed\n" +
+            "  Exit code (Decimal):           0\n" +
+            "Product features discovered:\n" +
+            "  Sql Server 2008 R2   MSSQLSERVER   MSSQL10_50.MSSQLSERVER   Database Engine Services\n" +
+            "Rules with failures:\n" +
+            "  Rule \"Windows Firewall\": Warning\n" +
+            "  Rule \"Reboot required\": Passed\n" +
+            "  Rule \"Computer domain controller\": warning\n";
+
+        [Fact]
+        public void SummaryReaderCollectsTheKeywordLinesOfTheInstance()
+        {
+            string file = Path.Combine(folder, "Summary.txt");
+            File.WriteAllText(file, Summary);
+            SqlServerSummaryReader reader = new SqlServerSummaryReader();
+
+            Assert.True(reader.ReadSummaries("Warning", file, "MSSQLSERVER"));
+            string report = reader.BuildReport().ToString();
+            Assert.Contains("Rule \"Windows Firewall\": Warning", report);
+            Assert.Contains("Rule \"Computer domain controller\": warning", report);
+            Assert.DoesNotContain("Reboot required", report);
+        }
+
+        [Fact]
+        public void SummaryOfAnotherInstanceGivesNothing()
+        {
+            string file = Path.Combine(folder, "Summary.txt");
+            File.WriteAllText(file, Summary);
+
+            Assert.False(new SqlServerSummaryReader().ReadSummaries("Warning", file, "SQLEXPRESS"));
+        }
+
+        [Fact]
+        public void StrictReadGivesTheNamedEntry()
+        {
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(testKey + @"\v3.5"))
+            {
+                key.SetValue("Version", "3.5.30729.01");
+            }
+
+            Assert.Equal("3.5.30729.01", new RegistryHelper().GetStringValueStrict(EnuHkeyHive.HkeyLocalMachine, testKey + @"\v3.5", "Version"));
+        }
+
+        [Fact]
+        public void RegistryStringValueIsReadFromLocalMachine()
+        {
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(testKey + @"\Shared"))
+            {
+                key.SetValue("InstallFolder", @"C:\Program Files\Shared");
+            }
+
+            Assert.Equal(@"C:\Program Files\Shared", new RegistryHelper().GetRegistryStringValue(testKey + @"\Shared", "InstallFolder"));
+        }
+
+        private static void EnableFirewall()
+        {
+            foreach (string profile in new[] { "DomainProfile", "StandardProfile" })
+            {
+                using (RegistryKey key = Registry.LocalMachine.CreateSubKey(
+                    @"SYSTEM\CurrentControlSet\Services\SharedAccess\Parameters\FirewallPolicy\" + profile))
+                {
+                    key.SetValue("EnableFirewall", 1, RegistryValueKind.DWord);
+                }
+            }
+        }
+
+        [Fact]
+        public void AuthorizedApplicationAndOpenedPortAreSeenInTheCurrentProfile()
+        {
+            EnableFirewall();
+            FirewallManager firewall = new FirewallManager();
+            string server = Path.Combine(folder, "sqlservr.exe");
+
+            Assert.True(firewall.IsFirewallEnabled());
+            Assert.True(firewall.AuthorizeApplication("sqlservr.exe", server, 2, 1));
+            Assert.True(firewall.OpenPort("TCPIP Port", 14330, 1, 2, 1));
+
+            Assert.True(firewall.IsApplicationAuthorized(server.ToUpperInvariant()));
+            Assert.Equal(5, firewall.GetPortInformation(14330).Count);
+            Assert.Equal(true, firewall.GetPortInformation(14330)[4]);
+            Assert.Empty(firewall.GetPortInformation(14331));
+        }
+
+        [Fact]
+        public void DisabledExceptionDoesNotAuthorize()
+        {
+            EnableFirewall();
+            FirewallManager firewall = new FirewallManager();
+            string browser = Path.Combine(folder, "sqlbrowser.exe");
+
+            firewall.AuthorizeApplication("sqlbrowser.exe", browser, 2, 0);
+
+            Assert.False(firewall.IsApplicationAuthorized(browser));
+            Assert.False(firewall.IsApplicationAuthorized(null));
+        }
+
+        [Fact]
+        public void OnlyARunningServiceCountsAsRunning()
+        {
+            string instance = "MSSQL$OS" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string browser = "Browser" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            foreach (string name in new[] { instance, browser })
+            {
+                using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SYSTEM\CurrentControlSet\Services\" + name))
+                {
+                    key.SetValue("Type", 16, RegistryValueKind.DWord);
+                    if (name == instance)
+                        key.SetValue("ServiceStatus", 4, RegistryValueKind.DWord);
+                }
+            }
+            InstallationSystemChecks checks = Uninitialized<InstallationSystemChecks>();
+
+            Assert.True(checks.ServiceGetRunState(instance.ToLowerInvariant()));
+            Assert.False(checks.ServiceGetRunState(browser));
+            Registry.LocalMachine.DeleteSubKeyTree(@"SYSTEM\CurrentControlSet\Services\" + instance);
+            Registry.LocalMachine.DeleteSubKeyTree(@"SYSTEM\CurrentControlSet\Services\" + browser);
+        }
+
+        [Fact]
+        public void IniValueIsReadOrTheDefaultGiven()
+        {
+            string ini = Path.Combine(folder, "settings.ini");
+            File.WriteAllText(ini, "[OverRideInstallType]\nOverride = 1\n[Other]\nInstallType=Client\n");
+            ConfigIniHandling handling = Uninitialized<ConfigIniHandling>();
+
+            Assert.Equal("1", handling.IniReadValue("overrideinstalltype", "Override", "0", ini));
+            Assert.Equal("0", handling.IniReadValue("OverRideInstallType", "InstallType", "0", ini));
+        }
+
+        [Fact]
+        public void SolidOsNameHoldsTheMajorVersionAt13()
+        {
+            string[] solid = Uninitialized<OperatingSystemInfo>().GetSolidOSname();
+
+            Assert.Equal(Environment.OSVersion.Version.Major.ToString(), solid[13]);
+        }
+
+        [Fact]
+        public void HardwareProfilesAreListedByIdPrefix()
+        {
+            string profiles = @"SYSTEM\CurrentControlSet\Control\IDConfigDB\Hardware Profiles";
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(profiles + @"\0001"))
+                key.SetValue("FriendlyName", "Docked");
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(profiles + @"\0002"))
+                key.SetValue("FriendlyName", "Undocked");
+            OperatingSystemInfo os = Uninitialized<OperatingSystemInfo>();
+
+            string[,] all = os.GetHardwareProfiles("");
+            string[,] one = os.GetHardwareProfiles("0002");
+
+            Assert.Equal(2, all.GetLength(0));
+            Assert.Equal(1, one.GetLength(0));
+            Assert.Equal("0002", one[0, 0]);
+            Assert.Equal("Undocked", one[0, 1]);
+            Registry.LocalMachine.DeleteSubKeyTree(profiles);
+        }
+
+        [Fact]
+        public void HelpUriIsBuiltBelowTheLanguageFolder()
+        {
+            HelpFileLocator help = new HelpFileLocator("http://help.example.com/docs/", "da", "index.htm");
+
+            Assert.Equal("http://help.example.com/docs/da/index.htm", help.HelpFileUri.ToString());
+            Assert.Equal("http://help.example.com/docs/da/install.htm", help.CreateHelpUri("install.htm"));
+        }
+    }
+}
