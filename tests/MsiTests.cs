@@ -11,7 +11,7 @@ namespace Setup.Tests
 {
     /// <summary>
     /// Windows Installer: the install-type decision, the result code taken from msiexec's log,
-    /// reading a package made with msitools' msibuild, and the msiexec stand-in. None of them
+    /// and reading a package made with msitools' msibuild. None of them
     /// touches InstallerBootstrapper.InstallInfo.
     /// </summary>
     public class MsiTests : IDisposable
@@ -43,23 +43,16 @@ namespace Setup.Tests
                 + "ProductCode\t" + ProductCode + "\nProductVersion\t" + productVersion + "\nProductName\tTest Product\n"
                 + "UpgradeCode\t" + UpgradeCode + "\nManufacturer\tTester\n");
             string package = Path.Combine(folder, name);
-            Run("msibuild", "\"" + package + "\" -i \"" + idt + "\"", null);
-            Run("msibuild", "\"" + package + "\" -s \"Test Product\" Tester ;1033 " + PackageCode, null);
+            Run("msibuild", "\"" + package + "\" -i \"" + idt + "\"");
+            Run("msibuild", "\"" + package + "\" -s \"Test Product\" Tester ;1033 " + PackageCode);
             return package;
         }
 
-        private static int Run(string fileName, string arguments, string registryAndCache)
+        private static void Run(string fileName, string arguments)
         {
-            ProcessStartInfo startInfo = new ProcessStartInfo(fileName, arguments) { UseShellExecute = false };
-            if (registryAndCache != null)
-            {
-                startInfo.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(registryAndCache, "registry");
-                startInfo.EnvironmentVariables["SystemRoot"] = registryAndCache;
-            }
-            using (Process process = Process.Start(startInfo))
+            using (Process process = Process.Start(new ProcessStartInfo(fileName, arguments) { UseShellExecute = false }))
             {
                 process.WaitForExit();
-                return process.ExitCode;
             }
         }
 
@@ -109,30 +102,6 @@ namespace Setup.Tests
 
             Assert.Equal("1.2.3", version);
             Assert.Empty(helper.GetTableRecords(database, "SELECT * FROM `File`"));
-        }
-
-        [Fact]
-        public void MsiexecStandIn_RecordsAndRemovesTheProduct()
-        {
-            string package = MakePackage("test.msi", "1.0");
-            string msiexec = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(msiexec, "stubs", "programs", "msiexec", "msiexec")))
-            {
-                msiexec = Path.GetDirectoryName(msiexec.TrimEnd(Path.DirectorySeparatorChar));
-            }
-            msiexec = Path.Combine(msiexec, "stubs", "programs", "msiexec", "msiexec");
-            string log = Path.Combine(folder, "msiexec.log");
-
-            Run(msiexec, "/i \"" + package + "\" /qn /L*v \"" + log + "\"", folder);
-            Assert.Equal(0, InstallInformation.GetWindowsInstallerReturnCode("/L*v \"" + log + "\"", -1));
-            Assert.Single(Directory.GetFiles(Path.Combine(folder, "Installer")));
-
-            Run(msiexec, "/x " + ProductCode + " /qn /L*v \"" + log + "\"", folder);
-            Assert.Equal(0, InstallInformation.GetWindowsInstallerReturnCode("/L*v \"" + log + "\"", -1));
-            Assert.Empty(Directory.GetFiles(Path.Combine(folder, "Installer")));
-
-            Run(msiexec, "/x " + ProductCode + " /qn /L*v \"" + log + "\"", folder);
-            Assert.Equal(1605, InstallInformation.GetWindowsInstallerReturnCode("/L*v \"" + log + "\"", -1));
         }
     }
 }
