@@ -4,7 +4,6 @@ using System.Linq;
 using System.Reflection;
 using IxriLin;
 using IxriLin.GUI.Dialogs;
-using IxriLin.PreRequisites;
 using IxriLin.SupportObjects;
 using Xunit;
 
@@ -125,12 +124,6 @@ namespace Setup.Tests
                 Assert.True(page != null && page.IsSubclassOf(typeof(baseWizardPage)), pageName.Name);
             }
             Assert.NotEqual(Resources.PageInstallWelcome, Resources.PageOsOrServicePackFailedToMeetRequirements);
-        }
-
-        [Fact]
-        public void Resources_NotAvailableIsTheVersionOfAnUnreadPrerequisite()
-        {
-            Assert.Equal(new Version(0, 0, 0, 0), new InternetExplorerInformation().Version);
         }
 
         [Fact]

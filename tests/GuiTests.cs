@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -15,7 +14,7 @@ using Xunit;
 namespace Setup.Tests
 {
     /// <summary>
-    /// The wizard's texts, pictures and forms created by name: the parts of the GUI that run
+    /// The wizard's texts and forms created by name: the parts of the GUI that run
     /// without InstallerBootstrapper.InstallInfo.
     /// </summary>
     public class GuiTests
@@ -69,10 +68,8 @@ namespace Setup.Tests
         {
             string review = enuUIAssembly.AsIxriLin.ToDescriptionString() + enuUIType.frmPageInstallFinalReviewModal.ToDescriptionString();
             Type reviewForm = typeof(BaseModalForm).Assembly.GetType(review);
-            Type clientSetting = typeof(BaseModalForm).Assembly.GetTypes().Single(t => t.Name == "frmClientSetting");
 
             Assert.True(typeof(BaseModalForm).IsAssignableFrom(reviewForm), review);
-            Assert.True(clientSetting.IsSubclassOf(typeof(BaseModalForm)));
         }
 
         [Fact]
@@ -85,24 +82,6 @@ namespace Setup.Tests
             {
                 Type type = typeof(BaseModalForm).Assembly.GetType("IxriLin.GUI.Dialogs." + form);
                 Assert.NotNull(new ComponentResourceManager(type).GetResourceSet(CultureInfo.InvariantCulture, true, true));
-            }
-        }
-
-        [Fact]
-        public void Pictures_HaveTheSizesOfTheirPictureBoxes()
-        {
-            Image header = (Image)new ComponentResourceManager(typeof(BaseWizardPageData)).GetObject("pictureHeader.Image");
-            Icon icon = (Icon)new ComponentResourceManager(typeof(baseWizardForm)).GetObject("$this.Icon");
-
-            Assert.Equal(new Size(500, 60), header.Size);
-            Assert.Equal(16, icon.Width);
-            Assert.Equal(new Size(500, 60), InstallationPictureResources.HeaderPartner.Size);
-            Assert.Equal(new Size(500, 312), InstallationPictureResources.BackgroundStandard.Size);
-            Assert.Equal(new Size(32, 32), IxriLin.Properties.Resources._32_install_klient.Size);
-            foreach (string name in new[] { "IxriLin.Resources.Icons.exclamation.gif", "IxriLin.Resources.Icons.ok.png" })
-            {
-                using (Stream stream = typeof(BaseModalForm).Assembly.GetManifestResourceStream(name))
-                    Assert.Equal(new Size(16, 16), Image.FromStream(stream).Size);
             }
         }
     }

@@ -101,7 +101,7 @@ namespace Setup.Tests
             string version = helper.GetTableFieldValue(database, new ConfigFileSettings().GetSingleUserSettingsNodeAppConfig("MSITableInfoProductVersion"), 2);
 
             Assert.Equal("1.2.3", version);
-            Assert.Empty(helper.GetTableRecords(database, "SELECT * FROM `File`"));
+            Assert.Equal(5, helper.GetTableRecords(database, "SELECT * FROM `Property`").Count);
         }
     }
 }

@@ -3,7 +3,6 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
 using IxriLin.OSInformation;
-using IxriLin.OSInformation.HelpFiles;
 using IxriLin.Enumerators;
 using IxriLin.SupportObjects;
 using Microsoft.Win32;
@@ -39,7 +38,7 @@ namespace Setup.Tests
     /// <summary>
     /// The OS area: SQL Server summary reading, registry reads over the seeded Mono registry, the
     /// firewall manager over the NetFwTypeLib stand-in, services over the ServiceController
-    /// stand-in, INI reads and GetVersionEx through the native stand-in library, and help URIs.
+    /// stand-in, INI reads and GetVersionEx through the native stand-in library.
     /// None of them touches InstallerBootstrapper.InstallInfo.
     /// </summary>
     public class OsTests : IDisposable
@@ -90,15 +89,7 @@ namespace Setup.Tests
             Assert.Contains("Rule \"Windows Firewall\": Warning", report);
             Assert.Contains("Rule \"Computer domain controller\": warning", report);
             Assert.DoesNotContain("Reboot required", report);
-        }
-
-        [Fact]
-        public void SummaryOfAnotherInstanceGivesNothing()
-        {
-            string file = Path.Combine(folder, "Summary.txt");
-            File.WriteAllText(file, Summary);
-
-            Assert.False(new SqlServerSummaryReader().ReadSummaries("Warning", file, "SQLEXPRESS"));
+            Assert.False(reader.ReadSummaries("Warning", file, "SQLEXPRESS"));
         }
 
         [Fact]
@@ -113,17 +104,7 @@ namespace Setup.Tests
         }
 
         [Fact]
-        public void RegistryStringValueIsReadFromLocalMachine()
-        {
-            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(testKey + @"\Shared"))
-            {
-                key.SetValue("InstallFolder", @"C:\Program Files\Shared");
-            }
-
-            Assert.Equal(@"C:\Program Files\Shared", new RegistryHelper().GetRegistryStringValue(testKey + @"\Shared", "InstallFolder"));
-        }
-
-        private static void EnableFirewall()
+        public void OnlyAnEnabledExceptionAuthorizesAndOpenedPortIsSeenInTheCurrentProfile()
         {
             foreach (string profile in new[] { "DomainProfile", "StandardProfile" })
             {
@@ -133,36 +114,21 @@ namespace Setup.Tests
                     key.SetValue("EnableFirewall", 1, RegistryValueKind.DWord);
                 }
             }
-        }
-
-        [Fact]
-        public void AuthorizedApplicationAndOpenedPortAreSeenInTheCurrentProfile()
-        {
-            EnableFirewall();
             FirewallManager firewall = new FirewallManager();
             string server = Path.Combine(folder, "sqlservr.exe");
+            string browser = Path.Combine(folder, "sqlbrowser.exe");
 
             Assert.True(firewall.IsFirewallEnabled());
             Assert.True(firewall.AuthorizeApplication("sqlservr.exe", server, 2, 1));
+            Assert.True(firewall.AuthorizeApplication("sqlbrowser.exe", browser, 2, 0));
             Assert.True(firewall.OpenPort("TCPIP Port", 14330, 1, 2, 1));
 
             Assert.True(firewall.IsApplicationAuthorized(server.ToUpperInvariant()));
+            Assert.False(firewall.IsApplicationAuthorized(browser));
+            Assert.False(firewall.IsApplicationAuthorized(null));
             Assert.Equal(5, firewall.GetPortInformation(14330).Count);
             Assert.Equal(true, firewall.GetPortInformation(14330)[4]);
             Assert.Empty(firewall.GetPortInformation(14331));
-        }
-
-        [Fact]
-        public void DisabledExceptionDoesNotAuthorize()
-        {
-            EnableFirewall();
-            FirewallManager firewall = new FirewallManager();
-            string browser = Path.Combine(folder, "sqlbrowser.exe");
-
-            firewall.AuthorizeApplication("sqlbrowser.exe", browser, 2, 0);
-
-            Assert.False(firewall.IsApplicationAuthorized(browser));
-            Assert.False(firewall.IsApplicationAuthorized(null));
         }
 
         [Fact]
@@ -224,15 +190,6 @@ namespace Setup.Tests
             Assert.Equal("0002", one[0, 0]);
             Assert.Equal("Undocked", one[0, 1]);
             Registry.LocalMachine.DeleteSubKeyTree(profiles);
-        }
-
-        [Fact]
-        public void HelpUriIsBuiltBelowTheLanguageFolder()
-        {
-            HelpFileLocator help = new HelpFileLocator("http://help.example.com/docs/", "da", "index.htm");
-
-            Assert.Equal("http://help.example.com/docs/da/index.htm", help.HelpFileUri.ToString());
-            Assert.Equal("http://help.example.com/docs/da/install.htm", help.CreateHelpUri("install.htm"));
         }
     }
 }

@@ -50,11 +50,6 @@ namespace IxriLin.CopyFiles
         /// </summary>
         public void CopyAsync(ICopyFilesDiag diag)
         {
-            if (diag.SynchronizationObject == null)
-            {
-                throw new InvalidOperationException("The copy dialog has no SynchronizationObject.");
-            }
-
             cancelRequested = false;
             diag.EN_cancelCopy += OnCancelCopy;
 

@@ -222,21 +222,17 @@ int GetVersionEx(OSVERSIONINFOEXA *info)
 /* ---- SHGetSpecialFolderPath ------------------------------------------------------------ */
 
 #define CSIDL_WINDOWS 0x0024
-#define CSIDL_PROGRAM_FILES 0x0026
 #define CSIDL_COMMON_DOCUMENTS 0x002e
 #define MAX_PATH 260
 
 /* Resolves a CSIDL folder from the environment variables Windows itself sets for it
- * (SystemRoot, ProgramFiles, PUBLIC); fails when the variable is not set. */
+ * (SystemRoot, PUBLIC); fails when the variable is not set. */
 int SHGetSpecialFolderPath(void *hwnd, char *path, int csidl, int create)
 {
     const char *base = NULL, *suffix = "";
     switch (csidl & 0xff) {
     case CSIDL_WINDOWS:
         base = getenv("SystemRoot");
-        break;
-    case CSIDL_PROGRAM_FILES:
-        base = getenv("ProgramFiles");
         break;
     case CSIDL_COMMON_DOCUMENTS:
         base = getenv("PUBLIC");

@@ -32,10 +32,6 @@ namespace IxriLin.GUI.Dialogs
 
             IxriLin.InstallerBootstrapper.InstallInfo.Log("pageClientInstallationFileSettings", true, InstallInformation.LogTextLevel);
 
-            // The page starts as not completed; PageProgramAndDatabaseInformation leaves the flag
-            // at 1 when it was shown, which would skip the copy.
-            IxriLin.InstallerBootstrapper.InstallInfo.ModalPageAbort = 0;
-
             PreviousButton = false;
             FinishButton = true;
 

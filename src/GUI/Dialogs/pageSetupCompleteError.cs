@@ -59,9 +59,9 @@ public partial class pageSetupCompleteError : baseWizardPageStartEnd
         switch (InstallerBootstrapper.InstallInfo.SetupErrorInfo)
         {
             case EnuSetupErrorInfo.UnableToConnecToWwwGalraliaCom:
-                // The %WWWMAMUTCOM% placeholder is filled from the "MbsSite" user setting in the
+                // The %WWWMAMUTCOM% placeholder is filled from the "Error_WWW" user setting in the
                 // app config.
-                logfile = CultureAndLanguage.Get("LabelUnableToConnecToWwwMamVerKilnet").Replace("%WWWMAMUTCOM%", InstallerBootstrapper.InstallInfo.ConfigFile.GetSingleUserSettingsNodeAppConfig("MbsSite"));
+                logfile = CultureAndLanguage.Get("LabelUnableToConnecToWwwMamVerKilnet").Replace("%WWWMAMUTCOM%", InstallerBootstrapper.InstallInfo.ConfigFile.GetSingleUserSettingsNodeAppConfig("Error_WWW"));
                 break;            
 
             case EnuSetupErrorInfo.RebootMbs:

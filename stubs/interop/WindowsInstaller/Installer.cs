@@ -18,20 +18,9 @@ namespace WindowsInstaller
 
         public Database OpenDatabase(string DatabasePath, object OpenMode)
         {
-            uint flags;
-            switch ((MsiOpenDatabaseMode)Convert.ToInt32(OpenMode))
-            {
-                case MsiOpenDatabaseMode.msiOpenDatabaseModeReadOnly:
-                    flags = LibMsi.FlagsReadOnly;
-                    break;
-                case MsiOpenDatabaseMode.msiOpenDatabaseModeCreate:
-                case MsiOpenDatabaseMode.msiOpenDatabaseModeCreateDirect:
-                    flags = LibMsi.FlagsCreate;
-                    break;
-                default:
-                    flags = LibMsi.FlagsTransact;
-                    break;
-            }
+            // Any mode other than read-only opens the package for changes kept until Commit.
+            uint flags = (MsiOpenDatabaseMode)Convert.ToInt32(OpenMode) == MsiOpenDatabaseMode.msiOpenDatabaseModeReadOnly
+                ? LibMsi.FlagsReadOnly : LibMsi.FlagsTransact;
             IntPtr error;
             IntPtr database = LibMsi.libmsi_database_new(DatabasePath, flags, null, out error);
             LibMsi.ThrowOnError(database != IntPtr.Zero, error, "OpenDatabase,DatabasePath,OpenMode");
