@@ -155,15 +155,10 @@ namespace MsiExec
         static int Repair(string target)
         {
             string productCode;
-            int result = GetProductCode(target, out productCode);
+            int result = GetInstalledProductCode(target, out productCode);
             if (result != Success)
             {
                 return result;
-            }
-            if (Installer.OpenProduct(productCode) == null)
-            {
-                LogLines.Add("MSI (s): This action is only valid for products that are currently installed.");
-                return UnknownProduct;
             }
             LogLines.Add("MSI (s): Product: " + productCode + " -- Configuration completed successfully.");
             return Success;
@@ -175,35 +170,39 @@ namespace MsiExec
         static int Remove(string target)
         {
             string productCode;
-            int result = GetProductCode(target, out productCode);
+            int result = GetInstalledProductCode(target, out productCode);
             if (result != Success)
             {
                 return result;
-            }
-            if (Installer.OpenProduct(productCode) == null)
-            {
-                LogLines.Add("MSI (s): This action is only valid for products that are currently installed.");
-                return UnknownProduct;
             }
             Unregister(productCode);
             LogLines.Add("MSI (s): Product: " + productCode + " -- Removal completed successfully.");
             return Success;
         }
 
-        static int GetProductCode(string target, out string productCode)
+        /// <summary>
+        /// The code of the product target names (by its code, or by its package), when that
+        /// product is installed; otherwise the result to return.
+        /// </summary>
+        static int GetInstalledProductCode(string target, out string productCode)
         {
             productCode = target;
-            if (target.StartsWith("{"))
+            if (!target.StartsWith("{"))
             {
-                return Success;
-            }
-            Dictionary<string, string> package;
-            int result = ReadPackage(target, out package);
-            if (result == Success)
-            {
+                Dictionary<string, string> package;
+                int result = ReadPackage(target, out package);
+                if (result != Success)
+                {
+                    return result;
+                }
                 productCode = package["ProductCode"];
             }
-            return result;
+            if (Installer.OpenProduct(productCode) == null)
+            {
+                LogLines.Add("MSI (s): This action is only valid for products that are currently installed.");
+                return UnknownProduct;
+            }
+            return Success;
         }
 
         /// <summary>
