@@ -1,4 +1,5 @@
 using System;
+using NetFwTypeLib;
 
 namespace IxriLin
 {

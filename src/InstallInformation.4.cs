@@ -1255,7 +1255,8 @@ namespace IxriLin
         }
 
         /// <summary>
-        /// The localized text for a result of ValidateSQLServerAndInstanceName; "" for 0.
+        /// The localized text for a result of ValidateSQLServerAndInstanceName, shown to the user as
+        /// a warning; "" for 0.
         /// </summary>
         public string ValidateSqlServerAndInstanceFeedback(int validationResult)
         {
@@ -1277,6 +1278,8 @@ namespace IxriLin
                     break;
             }
 
+            MessageBox.Show(feedback);
+
             return feedback;
         }
 
@@ -1290,6 +1293,7 @@ namespace IxriLin
         public string[] CheckSQLServerConnection(string query, string serverAndInstance)
         {
             string[] result = new string[2];
+            string[,] server = new string[1, 2] { { "*SQLSERVERINSTANCE*", serverAndInstance } };
             SqlConnectionStringBuilder connectionString = new SqlConnectionStringBuilder();
             connectionString.DataSource = serverAndInstance;
             connectionString.IntegratedSecurity = true;
@@ -1299,13 +1303,13 @@ namespace IxriLin
                 try
                 {
                     connection.Open();
-                    result[0] = "The connection to SQL Server " + serverAndInstance + " works.";
+                    result[0] = FormatInstallationText(CultureAndLanguage.Get("IDS_SQLSERVER_CONNECTED"), server);
                     result[1] = "1";
                 }
                 catch (Exception err)
                 {
                     Log("CheckSQLServerConnection: no connection to " + serverAndInstance, err);
-                    result[0] = "Could not connect to SQL Server " + serverAndInstance + ":" + Environment.NewLine + err.Message + Environment.NewLine + Environment.NewLine + "Do you want to continue?";
+                    result[0] = FormatInstallationText(CultureAndLanguage.Get("IDS_SQLSERVER_NOTCONNECTED"), server) + Environment.NewLine + err.Message;
                     result[1] = "notconnected";
                 }
 
@@ -1329,7 +1333,7 @@ namespace IxriLin
 
                     if (result[1] == "2")
                     {
-                        result[0] = "The connection to SQL Server " + serverAndInstance + " works, but no installation was found there." + Environment.NewLine + Environment.NewLine + "Do you want to continue?";
+                        result[0] = FormatInstallationText(CultureAndLanguage.Get("IDS_SQLSERVER_NOINSTALLATION"), server);
                     }
                 }
             }

@@ -877,10 +877,8 @@ namespace IxriLin
                     @as = this.FindRecordByValue(s, r, 1);
                     // Each part is looked up again in a freshly opened full view. A name starting
                     // with string 52 is skipped; other names are appended after separator string
-                    // 79. DefaultDir is "target[:source]", each as "short|long", so the long
-                    // target name is the one appended.
-                    string dir = @as.get_StringData(3).Split(':')[0];
-                    if (!dir.StartsWith(StringDecryptor.GetString(52))) { n = (n + StringDecryptor.GetString(79)) + dir.Substring(dir.IndexOf('|') + 1); }
+                    // 79.
+                    if (!@as.get_StringData(3).StartsWith(StringDecryptor.GetString(52))) { n = (n + StringDecryptor.GetString(79)) + @as.get_StringData(3); }
                 }
             }
             else { n = StringDecryptor.GetString(1667); }

@@ -132,8 +132,8 @@ namespace IxriLin.OSInformation
 		}
 
 		/// <summary>
-		/// The hardware profiles whose ID starts with profileId ("" lists all): one row per profile,
-		/// column 0 the ID, column 1 the name. No profiles key gives no rows.
+		/// The hardware profiles: one row per profile, column 0 the ID, column 1 the name. No
+		/// profiles key gives no rows.
 		/// </summary>
 		[DiagnosticInfo("GetHardwareProfiles")]
 		public string[,] GetHardwareProfiles(string profileId)
@@ -145,12 +145,9 @@ namespace IxriLin.OSInformation
 				{
 					foreach (string id in profilesKey.GetSubKeyNames())
 					{
-						if (id.StartsWith(profileId, StringComparison.OrdinalIgnoreCase))
+						using (RegistryKey profileKey = profilesKey.OpenSubKey(id))
 						{
-							using (RegistryKey profileKey = profilesKey.OpenSubKey(id))
-							{
-								profiles.Add(new string[] { id, Convert.ToString(profileKey.GetValue(HardwareProfileName, "")) });
-							}
+							profiles.Add(new string[] { id, Convert.ToString(profileKey.GetValue(HardwareProfileName, "")) });
 						}
 					}
 				}

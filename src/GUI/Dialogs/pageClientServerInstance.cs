@@ -265,7 +265,7 @@ namespace IxriLin.GUI.Dialogs
             // connection is attempted.
             if (ValidationResult != 0)
             {
-                System.Windows.Forms.MessageBox.Show(InstallerBootstrapper.InstallInfo.ValidateSqlServerAndInstanceFeedback(ValidationResult));  //Warning for incorrect name etc.
+                InstallerBootstrapper.InstallInfo.ValidateSqlServerAndInstanceFeedback(ValidationResult);  //Warning for incorrect name etc.
                 return;
             }
 

@@ -1773,7 +1773,8 @@ namespace IxriLin.GUI.Dialogs
         /// <summary>
         /// Downloads every pending item whose InstallType equals typeWantedList, skipping files
         /// whose hash already matches. Returns 1 when done and -1 on any exception. The timer is
-        /// held for the whole run, so the install chain pauses until it ends.
+        /// held for the whole run and restarted when it ends, after a failure too, so the install
+        /// chain pauses until then.
         /// </summary>
         [DiagnosticInfo("Download")]
         private int UpdateLatestTextCdDvdOrDownload(OnlineUpdateList oOList, string typeWantedList,
