@@ -291,11 +291,12 @@ namespace IxriLin
             }
             catch (System.ComponentModel.Win32Exception err)
             {
-                // The program could not be started, so its Win32 error is the result.
+                // The program could not be started, so its Win32 error is the result. Mono gives
+                // none (0) for a command line it cannot parse; the exception's error code stands in.
                 Log("LaunchInstallationProcess", err);
                 if (waitForExit)
                 {
-                    SetInstallationState(err.NativeErrorCode);
+                    SetInstallationState(err.NativeErrorCode != 0 ? err.NativeErrorCode : err.ErrorCode);
                 }
             }
         }
@@ -342,7 +343,9 @@ namespace IxriLin
         /// <summary>
         /// A process exit status may keep only its low eight bits (Linux turns 3010 into 194 and
         /// 1603 into 67). When the arguments name a Windows Installer log (/L*v "file") that holds
-        /// "MainEngineThread is returning 3010", that full code is the result.
+        /// "MainEngineThread is returning 3010", that full code is the result, if its low eight bits
+        /// are the exit code: a run that writes no log (an invalid command line) leaves an earlier
+        /// run's log in place.
         /// </summary>
         internal static int GetWindowsInstallerReturnCode(string arguments, int exitCode)
         {
@@ -354,7 +357,10 @@ namespace IxriLin
             {
                 foreach (System.Text.RegularExpressions.Match returned in System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(logFile), "MainEngineThread is returning (\\d+)"))
                 {
-                    result = Convert.ToInt32(returned.Groups[1].Value);
+                    if ((Convert.ToInt32(returned.Groups[1].Value) & 0xFF) == exitCode)
+                    {
+                        result = Convert.ToInt32(returned.Groups[1].Value);
+                    }
                 }
             }
             return result;
@@ -760,9 +766,9 @@ namespace IxriLin
         }
 
         /// <summary>
-        /// Page map for minor upgrades. A null page starts at ready-to-install when the OS is
-        /// sufficient. Maintenance and folder pages have no successor here and return an empty
-        /// name.
+        /// Page map for minor upgrades. A null page starts at the resume page (PageReadyToInstall)
+        /// when the OS is sufficient. Maintenance and folder pages have no successor here and
+        /// return an empty name.
         /// </summary>
         public string GetNextDialogNameMinorUpgrade(baseWizardPage page)
         {
@@ -893,11 +899,18 @@ namespace IxriLin
         }
 
         /// <summary>
-        /// The first page of a fresh or major install once the initialization dialog is done.
+        /// The first page of a fresh or major install once the initialization dialog is done. A
+        /// major upgrade over an installed version lower than ProductVersionCompareToMajor gets the
+        /// previous-version-too-low page.
         /// </summary>
         [DiagnosticInfo("GetNextPagePageSetupInitialization")]
         private static string GetNextPagePageSetupInitialization()
         {
+            if (InstallerBootstrapper.InstallInfo.InstallType == EnuInstallType.InstallTypeInstallMajor
+                && InstallerBootstrapper.InstallInfo.ProductVersionInstalledMsi < InstallerBootstrapper.InstallInfo.ProductVersionCompareToMajor)
+            {
+                return Resources.PagePreviousMBSVersionIsToLow;
+            }
             return Resources.PageInstallWelcome;
         }
 

@@ -271,11 +271,20 @@ namespace IxriLin {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to pageReadyToInstall.
+        ///   Looks up a localized string similar to pageSetupResume.
         /// </summary>
         internal static string PageReadyToInstall {
             get {
                 return ResourceManager.GetString("PageReadyToInstall", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to PagePreviousMBSVersionIsToLow.
+        /// </summary>
+        internal static string PagePreviousMBSVersionIsToLow {
+            get {
+                return ResourceManager.GetString("PagePreviousMBSVersionIsToLow", resourceCulture);
             }
         }
         

@@ -117,7 +117,7 @@ namespace Setup.Tests
             PropertyInfo[] pageNames = typeof(Resources).GetProperties(BindingFlags.Static | BindingFlags.NonPublic)
                 .Where(p => p.PropertyType == typeof(string) && p.Name.StartsWith("Page")).ToArray();
 
-            Assert.Equal(29, pageNames.Length);
+            Assert.Equal(30, pageNames.Length);
             foreach (PropertyInfo pageName in pageNames)
             {
                 Type page = typeof(baseWizardPage).Assembly.GetType("IxriLin.GUI.Dialogs." + (string)pageName.GetValue(null));

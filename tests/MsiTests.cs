@@ -70,6 +70,7 @@ namespace Setup.Tests
         [InlineData(null, EnuInstallType.InstallTypeInstallFs)]
         [InlineData("{22222222-2222-3333-4444-555555555555};1.0;" + PackageCode, EnuInstallType.InstallTypeInstallMajor)]
         [InlineData(ProductCode + ";0.9;{AAAAAAAA-0000-0000-0000-000000000000}", EnuInstallType.InstallTypeInstallMinor)]
+        [InlineData(ProductCode + ";1.0;{AAAAAAAA-0000-0000-0000-000000000000}", EnuInstallType.InstallTypeInstallMinor)]
         [InlineData(ProductCode + ";1.0;" + PackageCode, EnuInstallType.InstallTypeRepair)]
         public void InstallType_FollowsWhatIsInstalled(string installed, EnuInstallType expected)
         {
@@ -88,6 +89,8 @@ namespace Setup.Tests
             // 194 is 3010 cut to eight bits, as a POSIX exit status gives it.
             Assert.Equal(3010, InstallInformation.GetWindowsInstallerReturnCode("/i \"a.msi\" /qn /L*v \"" + log + "\"", 194));
             Assert.Equal(194, InstallInformation.GetWindowsInstallerReturnCode("/i \"a.msi\" /qn", 194));
+            // A run that writes no log (1639, cut to 103) is not read from an earlier run's log.
+            Assert.Equal(103, InstallInformation.GetWindowsInstallerReturnCode("/i \"a.msi\" /qn /L*v \"" + log + "\"", 103));
         }
 
         [Fact]

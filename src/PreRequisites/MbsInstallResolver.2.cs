@@ -47,7 +47,8 @@ namespace IxriLin.PreRequisites
 
         /// <summary>
         /// Copies what the installed release recorded (its uninstall key and its cached package)
-        /// into the additional fields. Nothing changes when no related product is installed.
+        /// into the additional fields, and its version into ProductVersionInstalledMsi. Nothing
+        /// changes when no related product is installed.
         /// </summary>
         internal MBSInformation FillMbsInformationWithInstalledData(MBSInformation mbs, WindowsInstallerHelper package, List<Guid> relatedProducts)
         {
@@ -55,6 +56,7 @@ namespace IxriLin.PreRequisites
             {
                 return mbs;
             }
+            InstallerBootstrapper.InstallInfo.ProductVersionInstalledMsi = new Version(package.GetProductInfo("VersionString", package.FormatGuidString(relatedProducts[0])));
             string[,] details = package.GetProductInformation(package, relatedProducts);
             for (int i = 0; details != null && i < details.GetLength(0); i++)
             {

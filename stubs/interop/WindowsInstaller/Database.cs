@@ -150,7 +150,6 @@ namespace WindowsInstaller
         const string GLib = "libglib-2.0.so.0";
 
         internal const uint FlagsReadOnly = 1;
-        internal const uint FlagsTransact = 4;
 
         [DllImport(Library)] internal static extern IntPtr libmsi_database_new(string path, uint flags, string persist, out IntPtr error);
         [DllImport(Library)] internal static extern bool libmsi_database_commit(IntPtr database, out IntPtr error);

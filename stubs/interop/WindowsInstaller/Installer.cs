@@ -18,11 +18,9 @@ namespace WindowsInstaller
 
         public Database OpenDatabase(string DatabasePath, object OpenMode)
         {
-            // Any mode other than read-only opens the package for changes kept until Commit.
-            uint flags = (MsiOpenDatabaseMode)Convert.ToInt32(OpenMode) == MsiOpenDatabaseMode.msiOpenDatabaseModeReadOnly
-                ? LibMsi.FlagsReadOnly : LibMsi.FlagsTransact;
+            // The code only opens packages read-only.
             IntPtr error;
-            IntPtr database = LibMsi.libmsi_database_new(DatabasePath, flags, null, out error);
+            IntPtr database = LibMsi.libmsi_database_new(DatabasePath, LibMsi.FlagsReadOnly, null, out error);
             LibMsi.ThrowOnError(database != IntPtr.Zero, error, "OpenDatabase,DatabasePath,OpenMode");
             return new Database(database);
         }
@@ -82,10 +80,6 @@ namespace WindowsInstaller
             {
                 case "VersionString":
                     name = "DisplayVersion";
-                    break;
-                case "ProductName":
-                case "InstalledProductName":
-                    name = "DisplayName";
                     break;
                 default:
                     name = Attribute;

@@ -1,9 +1,9 @@
 // Stand-in for msiexec.exe, Windows Installer's command-line program. As its command line asks it
 // installs a package (recording the product under the registry's Uninstall key, with a copy of the
 // package as its cached package), upgrades (a major upgrade removes the products that share the
-// UpgradeCode; REINSTALL=... updates the installed product), repairs (/f) and removes (/x)
-// products; REBOOT=Force ends a successful install with 3010 (restart required), since the
-// stand-in never restarts the machine. It writes the log /L names and returns Windows Installer's
+// UpgradeCode; REINSTALL=... updates the installed product) and removes (/x) products;
+// REBOOT=Force ends a successful install with 3010 (restart required), since the stand-in never
+// restarts the machine. It writes the log /L names and returns Windows Installer's
 // exit code, which it also writes in that log ("MainEngineThread is returning <code>"), since a
 // POSIX exit status keeps only the low eight bits of it. Packages are read through the
 // WindowsInstaller stand-in (stubs/interop/WindowsInstaller, libmsi).
@@ -45,9 +45,9 @@ namespace MsiExec
                 if (option.StartsWith("/") || option.StartsWith("-"))
                 {
                     option = option.Substring(1);
-                    if ((option == "i" || option == "package" || option == "x" || option == "uninstall" || option.StartsWith("f")) && i + 1 < args.Length)
+                    if ((option == "i" || option == "x") && i + 1 < args.Length)
                     {
-                        action = (option == "package") ? "i" : (option == "uninstall") ? "x" : option.Substring(0, 1);
+                        action = option;
                         target = args[++i];
                     }
                     else if (option.StartsWith("l") && i + 1 < args.Length)
@@ -75,9 +75,6 @@ namespace MsiExec
                 {
                     case "i":
                         result = Install(target, properties);
-                        break;
-                    case "f":
-                        result = Repair(target);
                         break;
                     case "x":
                         result = Remove(target);
@@ -149,59 +146,17 @@ namespace MsiExec
         }
 
         /// <summary>
-        /// /f: the installed product, named by its code or by its package, is repaired. This
-        /// stand-in lays down no files, so its registration is all there is to find intact.
+        /// /x: the product named by its code is removed.
         /// </summary>
-        static int Repair(string target)
+        static int Remove(string productCode)
         {
-            string productCode;
-            int result = GetInstalledProductCode(target, out productCode);
-            if (result != Success)
-            {
-                return result;
-            }
-            LogLines.Add("MSI (s): Product: " + productCode + " -- Configuration completed successfully.");
-            return Success;
-        }
-
-        /// <summary>
-        /// /x: the product named by its code, or by its package, is removed.
-        /// </summary>
-        static int Remove(string target)
-        {
-            string productCode;
-            int result = GetInstalledProductCode(target, out productCode);
-            if (result != Success)
-            {
-                return result;
-            }
-            Unregister(productCode);
-            LogLines.Add("MSI (s): Product: " + productCode + " -- Removal completed successfully.");
-            return Success;
-        }
-
-        /// <summary>
-        /// The code of the product target names (by its code, or by its package), when that
-        /// product is installed; otherwise the result to return.
-        /// </summary>
-        static int GetInstalledProductCode(string target, out string productCode)
-        {
-            productCode = target;
-            if (!target.StartsWith("{"))
-            {
-                Dictionary<string, string> package;
-                int result = ReadPackage(target, out package);
-                if (result != Success)
-                {
-                    return result;
-                }
-                productCode = package["ProductCode"];
-            }
             if (Installer.OpenProduct(productCode) == null)
             {
                 LogLines.Add("MSI (s): This action is only valid for products that are currently installed.");
                 return UnknownProduct;
             }
+            Unregister(productCode);
+            LogLines.Add("MSI (s): Product: " + productCode + " -- Removal completed successfully.");
             return Success;
         }
 
