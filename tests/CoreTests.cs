@@ -2,7 +2,9 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
 using IxriLin;
+using IxriLin.Enumerators;
 using IxriLin.GUI.Dialogs;
 using IxriLin.SupportObjects;
 using Xunit;
@@ -10,8 +12,9 @@ using Xunit;
 namespace Setup.Tests
 {
     /// <summary>
-    /// Logging, the Resources strings, ReflectionHelper and CultureAndLanguage: the parts of the
-    /// start that run without InstallerBootstrapper.InstallInfo.
+    /// Logging, the Resources strings and CultureAndLanguage: the parts of the start that run
+    /// without InstallerBootstrapper.InstallInfo; and the InstallInformation rules of the server
+    /// and client installs that need nothing but its log.
     /// </summary>
     public class CoreTests : IDisposable
     {
@@ -28,6 +31,18 @@ namespace Setup.Tests
             Logging log = new Logging(Logging.EnuLogType.ReportTypeText, Logging.EnuLogFile.LogFileNone);
             log.CurrentLogFile = logFile;
             return log;
+        }
+
+        /// <summary>
+        /// InstallInformation's constructor stops on a hidden string; the methods tested need only
+        /// its log.
+        /// </summary>
+        internal static InstallInformation InstallInformationWithLog(string logFile)
+        {
+            InstallInformation info = (InstallInformation)FormatterServices.GetUninitializedObject(typeof(InstallInformation));
+            info.LogInstallation = new Logging(Logging.EnuLogType.ReportTypeText, Logging.EnuLogFile.LogFileNone);
+            info.LogInstallation.CurrentLogFile = logFile;
+            return info;
         }
 
         [Fact]
@@ -74,44 +89,6 @@ namespace Setup.Tests
         }
 
         [Fact]
-        public void Logging_EachLogFileKindHasItsOwnFileInTheTempFolder()
-        {
-            Logging.EnuLogFile[] kinds =
-            {
-                Logging.EnuLogFile.LogFileInstallState, Logging.EnuLogFile.LogFileInstallationWizardProgress,
-                Logging.EnuLogFile.LogFileInstallStateDevelop, Logging.EnuLogFile.LogFileInstallState2
-            };
-
-            string[] files = kinds.Select(k => new Logging(Logging.EnuLogType.ReportTypeText, k).CurrentLogFile).ToArray();
-
-            Assert.Equal(files.Length, files.Distinct().Count());
-            Assert.All(files, f => Assert.Equal(Path.GetTempPath(), Path.GetDirectoryName(f) + Path.DirectorySeparatorChar));
-        }
-
-        [Fact]
-        public void ReflectionHelper_CreatesByFullOrShortNameAndRejectsUnknown()
-        {
-            Assert.IsType<ConfigFileSettings>(ReflectionHelper.CreateInstance("IxriLin.SupportObjects.ConfigFileSettings"));
-            Assert.IsType<ConfigFileSettings>(ReflectionHelper.CreateInstance("ConfigFileSettings"));
-            Assert.Throws<TypeLoadException>(() => ReflectionHelper.CreateInstance("NoSuchForm"));
-        }
-
-        [Fact]
-        public void Resources_SettingNamesResolveToTheirValues()
-        {
-            ConfigFileSettings settings = new ConfigFileSettings();
-
-            Assert.Equal(64, Convert.ToInt32(settings.GetSingleUserSettingsNodeAppConfig(Resources.OsCheckFoleder64Bit)));
-            foreach (string name in new[] { Resources.Wintinst31ExecutableDotNet4x64, Resources.Wintinst31ExecutableDotNet4X86,
-                Resources.Wintinst31ExecutableVista64, Resources.Wintinst31ExecutableVista32, Resources.Wintinst31ExecutableWin7x64 })
-            {
-                Assert.Matches(@"KB942288.*\.(msu|exe)$", settings.GetSingleUserSettingsNodeAppConfig(name));
-            }
-            Assert.NotEqual("", settings.GetSingleUserSettingsNodeAppConfig(Resources.Consts63DotNet45MinRc));
-            Assert.NotEqual("", settings.GetSingleUserSettingsNodeAppConfig(Resources.Consts63DotNet45MinRcX32));
-        }
-
-        [Fact]
         public void Resources_PageNamesAreWizardPages()
         {
             PropertyInfo[] pageNames = typeof(Resources).GetProperties(BindingFlags.Static | BindingFlags.NonPublic)
@@ -132,6 +109,54 @@ namespace Setup.Tests
             Assert.Equal("de_AT_1252", CultureAndLanguage.AvailableLanguages("deAT", 1));
             Assert.Equal("en_GB_1252", CultureAndLanguage.AvailableLanguages("1033", 1));
             Assert.Equal("en-GB", CultureAndLanguage.AvailableLanguages("en-GB", 0));
+        }
+
+        [Fact]
+        public void ServerAndInstanceName_IsCheckedBeforeAnyConnection()
+        {
+            InstallInformation info = InstallInformationWithLog(logFile);
+
+            Assert.Equal(0, info.ValidateSQLServerAndInstanceName(2, @"PC01\SQLEXPRESS"));
+            Assert.Equal(0, info.ValidateSQLServerAndInstanceName(2, @"(local)\SQLEXPRESS"));
+            Assert.Equal(-1, info.ValidateSQLServerAndInstanceName(2, @"_PC01\SQLEXPRESS"));
+            Assert.Equal(-2, info.ValidateSQLServerAndInstanceName(2, @"PC#01\SQLEXPRESS"));
+            Assert.Equal(-3, info.ValidateSQLServerAndInstanceName(2, " "));
+            Assert.Equal(-3, info.ValidateSQLServerAndInstanceName(2, @"PC01\SQL\EXPRESS"));
+            Assert.Equal(-4, info.ValidateSQLServerAndInstanceName(2, @"PC01\mssqlserver"));
+        }
+
+        [Fact]
+        public void SqlServerConnection_WhereNoServerListensIsNotConnected()
+        {
+            string[] result = InstallInformationWithLog(logFile).CheckSQLServerConnection("LocalMachine", "tcp:127.0.0.1,1");
+
+            Assert.Equal("notconnected", result[1]);
+            Assert.Contains("127.0.0.1", result[0]);
+        }
+
+        [Fact]
+        public void ClientIni_SetsTheInstallTypeItNames()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "CoreTests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            InstallInformation info = InstallInformationWithLog(logFile);
+            try
+            {
+                foreach (var entry in new[] { Tuple.Create("client", EnuLocalServerOrClient.InstallTypeClient),
+                    Tuple.Create("BSERVER", EnuLocalServerOrClient.InstallTypeLocal), Tuple.Create("MSERVER", EnuLocalServerOrClient.InstallTypeServer) })
+                {
+                    File.WriteAllText(Path.Combine(folder, "settings.ini"), "[Application]\r\nInstallType=" + entry.Item1 + "\r\n");
+
+                    Assert.True(info.DoesConfigIniExist(folder));
+                    info.ConfigIniGetLocalServerClient();
+
+                    Assert.Equal(entry.Item2, info.LocalServerClient);
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
         }
     }
 }

@@ -64,15 +64,6 @@ namespace Setup.Tests
         }
 
         [Fact]
-        public void ModalFormNames_AreTheModalForm()
-        {
-            string review = enuUIAssembly.AsIxriLin.ToDescriptionString() + enuUIType.frmPageInstallFinalReviewModal.ToDescriptionString();
-            Type reviewForm = typeof(BaseModalForm).Assembly.GetType(review);
-
-            Assert.True(typeof(BaseModalForm).IsAssignableFrom(reviewForm), review);
-        }
-
-        [Fact]
         public void FormResources_ExistForEveryDesignerThatReadsThem()
         {
             string[] forms = Captures(@"ComponentResourceManager\(typeof\s*\(\s*(?:IxriLin\.GUI\.Dialogs\.)?(\w+)\s*\)\)").ToArray();

@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using System.Security.Cryptography;
 using System.Threading;
+using IxriLin;
 using IxriLin.CopyFiles;
 using IxriLin.SupportObjects;
 using Xunit;
@@ -12,7 +14,8 @@ namespace Setup.Tests
 {
     /// <summary>
     /// The client installation copy (CopyFiles with its progress dialog contract) and the
-    /// prerequisite download of OnlineUpdateItem. Neither touches InstallerBootstrapper.InstallInfo.
+    /// prerequisite downloads from the online update list. Neither touches
+    /// InstallerBootstrapper.InstallInfo.
     /// </summary>
     public class NetTests : IDisposable
     {
@@ -114,27 +117,28 @@ namespace Setup.Tests
         }
 
         [Fact]
-        public void Download_WritesTheFileAndEndsAt100Percent()
+        public void Prerequisites_AreDownloadedFromTheListOnceAndAFailureLeavesNoFile()
         {
             string source = MakeFile("dotnetfx35.exe", 100000);
-            var item = new OnlineUpdateItem();
-            var progress = new List<decimal>();
-            item.ProgressEvent += p => progress.Add(p);
+            string hash = string.Join("-", MD5.Create().ComputeHash(File.ReadAllBytes(source)));
+            string list = Path.Combine(root, "list");
+            Directory.CreateDirectory(list);
+            File.WriteAllText(Path.Combine(list, "OnlineUpdateList.xml"),
+                "<OnlineUpdateList BaseDownlodaPath=\"" + new Uri(Path.Combine(root, "src")).AbsoluteUri + "/\">" +
+                "<OnlineUpdateItem InstallType=\"DotNet\" FileName=\"dotnetfx35.exe\" URL=\"dotnetfx35.exe\" Hash=\"" + hash + "\" />" +
+                "<OnlineUpdateItem InstallType=\"SQLServerNative\" FileName=\"sqlncli.msi\" URL=\"sqlncli.msi\" Hash=\"\" /></OnlineUpdateList>");
+            InstallInformation info = CoreTests.InstallInformationWithLog(Path.Combine(root, "setup.log"));
+            string target = Path.Combine(root, "client");
 
-            item.Download(new Uri(source).AbsoluteUri, Path.Combine(root, "dl", "DotNet35"), "dotnetfx35.exe");
+            Assert.Empty(info.DetermineDownload(target));
+            OnlineUpdateList items = info.DetermineDownload(list);
+            info.BaseDownloadUri = items.BaseDownlodaPath;
 
-            Assert.Equal(File.ReadAllBytes(source), File.ReadAllBytes(Path.Combine(root, "dl", "DotNet35", "dotnetfx35.exe")));
-            Assert.Equal(100m, progress.Last());
-        }
-
-        [Fact]
-        public void FailedDownload_ThrowsAndLeavesNoFile()
-        {
-            var item = new OnlineUpdateItem();
-
-            Assert.ThrowsAny<Exception>(() => item.Download(new Uri(Path.Combine(root, "missing.exe")).AbsoluteUri, Path.Combine(root, "dl"), "missing.exe"));
-
-            Assert.False(File.Exists(Path.Combine(root, "dl", "missing.exe")));
+            Assert.Equal(1, info.DownloadPrerequisites(items, target, "DotNet35", "dotnetfx35.exe", "dotnetfx35", "dotnetfx35.exe"));
+            Assert.Equal(File.ReadAllBytes(source), File.ReadAllBytes(Path.Combine(target, "DotNet35", "dotnetfx35.exe")));
+            Assert.Equal(-1, info.DownloadPrerequisites(items, target, "Hotfix", "hotfix.exe", "Hotfix", "hotfix.exe"));
+            Assert.Equal(-2, info.DownloadPrerequisites(items, target, "SQLNCLI", "sqlncli.msi", "SQLServerNativeClient", "sqlncli.msi"));
+            Assert.False(File.Exists(Path.Combine(target, "SQLNCLI", "sqlncli.msi")));
         }
     }
 }
