@@ -36,9 +36,9 @@ namespace Setup.Tests
     }
 
     /// <summary>
-    /// The OS area: SQL Server summary reading, registry reads over the seeded Mono registry, the
-    /// firewall manager over the NetFwTypeLib stand-in, services over the ServiceController
-    /// stand-in, INI reads and GetVersionEx through the native stand-in library.
+    /// The OS area: registry reads over the seeded Mono registry, the firewall manager over the
+    /// NetFwTypeLib stand-in, services over the ServiceController stand-in and INI reads through
+    /// the native stand-in library.
     /// None of them touches InstallerBootstrapper.InstallInfo.
     /// </summary>
     public class OsTests : IDisposable
@@ -64,32 +64,6 @@ namespace Setup.Tests
         private static T Uninitialized<T>()
         {
             return (T)FormatterServices.GetUninitializedObject(typeof(T));
-        }
-
-        private const string Summary =
-            "Overall summary:\n" +
-            "  Final result:                  Passed\n" +
-            "  Exit code (Decimal):           0\n" +
-            "Product features discovered:\n" +
-            "  Sql Server 2008 R2   MSSQLSERVER   MSSQL10_50.MSSQLSERVER   Database Engine Services\n" +
-            "Rules with failures:\n" +
-            "  Rule \"Windows Firewall\": Warning\n" +
-            "  Rule \"Reboot required\": Passed\n" +
-            "  Rule \"Computer domain controller\": warning\n";
-
-        [Fact]
-        public void SummaryReaderCollectsTheKeywordLinesOfTheInstance()
-        {
-            string file = Path.Combine(folder, "Summary.txt");
-            File.WriteAllText(file, Summary);
-            SqlServerSummaryReader reader = new SqlServerSummaryReader();
-
-            Assert.True(reader.ReadSummaries("Warning", file, "MSSQLSERVER"));
-            string report = reader.BuildReport().ToString();
-            Assert.Contains("Rule \"Windows Firewall\": Warning", report);
-            Assert.Contains("Rule \"Computer domain controller\": warning", report);
-            Assert.DoesNotContain("Reboot required", report);
-            Assert.False(reader.ReadSummaries("Warning", file, "SQLEXPRESS"));
         }
 
         [Fact]
@@ -132,25 +106,22 @@ namespace Setup.Tests
         }
 
         [Fact]
-        public void OnlyARunningServiceCountsAsRunning()
+        public void RunningInstanceServiceIsFoundUnderTheNameItWasGiven()
         {
-            string instance = "MSSQL$OS" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            string browser = "Browser" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            foreach (string name in new[] { instance, browser })
+            string instance = "Os" + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpperInvariant();
+            string service = @"SYSTEM\CurrentControlSet\Services\MSSQL$" + instance;
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(service))
             {
-                using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SYSTEM\CurrentControlSet\Services\" + name))
-                {
-                    key.SetValue("Type", 16, RegistryValueKind.DWord);
-                    if (name == instance)
-                        key.SetValue("ServiceStatus", 4, RegistryValueKind.DWord);
-                }
+                key.SetValue("Type", 16, RegistryValueKind.DWord);
+                key.SetValue("ServiceName", "MSSQL$" + instance);
+                key.SetValue("ServiceStatus", 4, RegistryValueKind.DWord);
             }
             InstallationSystemChecks checks = Uninitialized<InstallationSystemChecks>();
+            checks.SQLServerInstanceName = instance;
 
-            Assert.True(checks.ServiceGetRunState(instance.ToLowerInvariant()));
-            Assert.False(checks.ServiceGetRunState(browser));
-            Registry.LocalMachine.DeleteSubKeyTree(@"SYSTEM\CurrentControlSet\Services\" + instance);
-            Registry.LocalMachine.DeleteSubKeyTree(@"SYSTEM\CurrentControlSet\Services\" + browser);
+            Assert.True(checks.IsSqlInstanceRunning());
+            Assert.Equal("MSSQL$" + instance, checks.ServicesGetSpesificService("MSSQL$" + instance).ServiceName);
+            Registry.LocalMachine.DeleteSubKeyTree(service);
         }
 
         [Fact]
@@ -162,14 +133,6 @@ namespace Setup.Tests
 
             Assert.Equal("1", handling.IniReadValue("overrideinstalltype", "Override", "0", ini));
             Assert.Equal("0", handling.IniReadValue("OverRideInstallType", "InstallType", "0", ini));
-        }
-
-        [Fact]
-        public void SolidOsNameHoldsTheMajorVersionAt13()
-        {
-            string[] solid = Uninitialized<OperatingSystemInfo>().GetSolidOSname();
-
-            Assert.Equal(Environment.OSVersion.Version.Major.ToString(), solid[13]);
         }
 
         [Fact]

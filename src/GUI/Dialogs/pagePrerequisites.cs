@@ -1709,8 +1709,8 @@ namespace IxriLin.GUI.Dialogs
 
         /// <summary>
         /// Only during SQL install or upgrade: reads the SQL setup summary log into the selected
-        /// instance information. The summary file is in the log folder under CommonProgramFiles on
-        /// 32-bit and under CommonProgramFiles(x86) otherwise.
+        /// instance information. The summary file is in the log folder under ProgramFiles on
+        /// 32-bit and under ProgramFiles(x86) otherwise.
         /// </summary>
         [DiagnosticInfo("ReadSQLServerSummaryTxtUpdateSQLServerInformationProperties")]
         private bool UpdateSQLServerInformationProperties()
@@ -1725,12 +1725,12 @@ namespace IxriLin.GUI.Dialogs
 
                 if (InstallerBootstrapper.InstallInfo.OsBit == 32)
                 {
-                    SQLLogFile64Or32bit = Path.Combine(Environment.GetEnvironmentVariable(@"CommonProgramFiles"),
+                    SQLLogFile64Or32bit = Path.Combine(Environment.GetEnvironmentVariable(@"ProgramFiles"),
                         @"Microsoft SQL Server\100\Setup Bootstrap\Log\Summary.txt");
                 }
                 else
                 {
-                    SQLLogFile64Or32bit = Path.Combine(Environment.GetEnvironmentVariable(@"CommonProgramFiles(x86)"),
+                    SQLLogFile64Or32bit = Path.Combine(Environment.GetEnvironmentVariable(@"ProgramFiles(x86)"),
                         @"Microsoft SQL Server\100\Setup Bootstrap\Log\Summary.txt");
                 }
 

@@ -4,7 +4,8 @@
 // The services are the Win32 services (Type 0x10 or 0x20) registered under
 // HKLM\SYSTEM\CurrentControlSet\Services, as on Windows. Their running state, which the Service
 // Control Manager keeps in memory, is kept in the DWORD value ServiceStatus of the service's key
-// (a ServiceControllerStatus number; missing means stopped).
+// (a ServiceControllerStatus number; missing means stopped). Mono's registry keeps key names in
+// lower case, so the service's name as given is kept in the string value ServiceName of its key.
 using System.Collections.Generic;
 using System.ServiceProcess;
 using Microsoft.Win32;
@@ -56,7 +57,7 @@ namespace IxriLin
                         using (RegistryKey key = servicesKey.OpenSubKey(name))
                         {
                             if (((int)key.GetValue("Type", 0) & 0x30) != 0)
-                                services.Add(new ServiceController(name, (string)key.GetValue("DisplayName", name)));
+                                services.Add(new ServiceController((string)key.GetValue("ServiceName", name), (string)key.GetValue("DisplayName", name)));
                         }
                     }
                 }
