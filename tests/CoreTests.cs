@@ -128,7 +128,7 @@ namespace Setup.Tests
         [Fact]
         public void SqlServerConnection_WhereNoServerListensIsNotConnected()
         {
-            string[] result = InstallInformationWithLog(logFile).CheckSQLServerConnection("LocalMachine", "tcp:127.0.0.1,1");
+            string[] result = InstallInformationWithLog(logFile).CheckSQLServerConnection("LocalMachine", "127.0.0.1,1");
 
             Assert.Equal("notconnected", result[1]);
             Assert.Contains("127.0.0.1", result[0]);

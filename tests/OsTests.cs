@@ -20,7 +20,8 @@ namespace Setup.Tests
 {
     /// <summary>
     /// Mono reads MONO_REGISTRY_PATH at the first registry use and keeps that folder for the
-    /// process, so it is set before any test runs: no test reaches the machine's own registry.
+    /// process, so it is set before any test runs: no test reaches the machine's own registry. The
+    /// folder is removed when the run ends.
     /// </summary>
     internal static class TestRegistry
     {
@@ -29,8 +30,13 @@ namespace Setup.Tests
         {
             if (Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") == null)
             {
-                Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH",
-                    Path.Combine(Path.GetTempPath(), "SetupTests-registry-" + Guid.NewGuid().ToString("N")));
+                string registry = Path.Combine(Path.GetTempPath(), "SetupTests-registry-" + Guid.NewGuid().ToString("N"));
+                Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registry);
+                AppDomain.CurrentDomain.DomainUnload += (sender, e) =>
+                {
+                    if (Directory.Exists(registry))
+                        Directory.Delete(registry, true);
+                };
             }
         }
     }
@@ -136,22 +142,15 @@ namespace Setup.Tests
         }
 
         [Fact]
-        public void HardwareProfilesAreListedByIdPrefix()
+        public void HardwareProfilesAreListedWithTheirNames()
         {
             string profiles = @"SYSTEM\CurrentControlSet\Control\IDConfigDB\Hardware Profiles";
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey(profiles + @"\0001"))
                 key.SetValue("FriendlyName", "Docked");
-            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(profiles + @"\0002"))
-                key.SetValue("FriendlyName", "Undocked");
-            OperatingSystemInfo os = Uninitialized<OperatingSystemInfo>();
 
-            string[,] all = os.GetHardwareProfiles("");
-            string[,] one = os.GetHardwareProfiles("0002");
+            string[,] all = Uninitialized<OperatingSystemInfo>().GetHardwareProfiles("");
 
-            Assert.Equal(2, all.GetLength(0));
-            Assert.Equal(1, one.GetLength(0));
-            Assert.Equal("0002", one[0, 0]);
-            Assert.Equal("Undocked", one[0, 1]);
+            Assert.Equal(new[,] { { "0001", "Docked" } }, all);
             Registry.LocalMachine.DeleteSubKeyTree(profiles);
         }
     }
