@@ -357,9 +357,10 @@ namespace IxriLin
             {
                 foreach (System.Text.RegularExpressions.Match returned in System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(logFile), "MainEngineThread is returning (\\d+)"))
                 {
-                    if ((Convert.ToInt32(returned.Groups[1].Value) & 0xFF) == exitCode)
+                    int logged = Convert.ToInt32(returned.Groups[1].Value);
+                    if ((logged & 0xFF) == exitCode)
                     {
-                        result = Convert.ToInt32(returned.Groups[1].Value);
+                        result = logged;
                     }
                 }
             }

@@ -26,7 +26,7 @@ namespace Setup.Tests
                 File.Delete(logFile);
         }
 
-        private Logging NewLog()
+        private static Logging NewLog(string logFile)
         {
             Logging log = new Logging(Logging.EnuLogType.ReportTypeText, Logging.EnuLogFile.LogFileNone);
             log.CurrentLogFile = logFile;
@@ -40,15 +40,14 @@ namespace Setup.Tests
         internal static InstallInformation InstallInformationWithLog(string logFile)
         {
             InstallInformation info = (InstallInformation)FormatterServices.GetUninitializedObject(typeof(InstallInformation));
-            info.LogInstallation = new Logging(Logging.EnuLogType.ReportTypeText, Logging.EnuLogFile.LogFileNone);
-            info.LogInstallation.CurrentLogFile = logFile;
+            info.LogInstallation = NewLog(logFile);
             return info;
         }
 
         [Fact]
         public void Logging_WritesPropertyAndMethodEntries()
         {
-            Logging log = NewLog();
+            Logging log = NewLog(logFile);
 
             log.LogPropertyGetSet("InstallInformation", IxriLin.Enumerators.EnumPropertyChange.Set, "InstallDir", "", @"C:\App");
             log.LogMethodEvent("InstallerBootstrapper", "Main", "start", "ok");
@@ -64,7 +63,7 @@ namespace Setup.Tests
         [Fact]
         public void Logging_PadsToThirtyUnlessOverridden()
         {
-            Logging log = NewLog();
+            Logging log = NewLog(logFile);
 
             log.OutPut("Parameter 0", false, 5, ": ", "en", false);
             log.OutPut("Parameter 1", true, 15, ": ", "partner", false);
@@ -77,7 +76,7 @@ namespace Setup.Tests
         [Fact]
         public void Logging_TimestampAppliesToOneLineOnly()
         {
-            Logging log = NewLog();
+            Logging log = NewLog(logFile);
 
             log.OutPut("first", true);
             log.OutPut("second");
