@@ -560,12 +560,11 @@ namespace IxriLin.GUI.Dialogs
 
             validConnection = IxriLin.InstallerBootstrapper.InstallInfo.ValidateSQLServerAndInstanceName(2, _src);
 
-            // Any nonzero result counts as a failure. The user sees the feedback text and the
-            // instance name is restored to the value loaded on open.
+            // Any nonzero result counts as a failure. ValidateSqlServerAndInstanceFeedback shows
+            // the warning and the instance name is restored to the value loaded on open.
             if (validConnection != 0)
             {
-                string _message = IxriLin.InstallerBootstrapper.InstallInfo.ValidateSqlServerAndInstanceFeedback(validConnection);
-                MessageBox.Show(_message);
+                IxriLin.InstallerBootstrapper.InstallInfo.ValidateSqlServerAndInstanceFeedback(validConnection);
 
                 instanceNameTextBox.Text = instanceName;
             }
