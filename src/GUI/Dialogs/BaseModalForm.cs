@@ -173,8 +173,7 @@ namespace IxriLin.GUI.Dialogs
         // Neue Page enabke und disablen!
         private void NextPage_EnableDisableButtonRunTime(enuButtonType buttontype, bool setstate)
         {
-            // Every button type enables or disables Next; other buttons are never changed by this
-            // handler.
+            // Next, Back and Cancel are set by their own cases; any other button type sets Next.
             switch (buttontype)
             {
                 case enuButtonType.ButtonNext:
@@ -184,6 +183,14 @@ namespace IxriLin.GUI.Dialogs
                     // the UI thread.
                     this.Refresh();
                     
+                    break;
+
+                case enuButtonType.ButtonPrevious:
+                    this.BackCommand.Enabled = setstate;
+                    break;
+
+                case enuButtonType.ButtonCancel:
+                    this.CancelCommand.Enabled = setstate;
                     break;
 
                 default:
