@@ -268,10 +268,9 @@ namespace IxriLin.GUI.Dialogs
                 string[] arrDrives = Environment.GetLogicalDrives();
                 foreach (string strDrive in arrDrives)
                 {
-                    // Comparison is exact string equality between GetDirectoryRoot and
-                    // GetLogicalDrives entries, e.g. "D:\" matches "D:\"; a path whose root
-                    // differs only in letter case will not match.
-                    if (strDrive == strDriveLetter)
+                    // Comparison ignores letter case between GetDirectoryRoot and
+                    // GetLogicalDrives entries, e.g. "d:\" matches "D:\".
+                    if (string.Equals(strDrive, strDriveLetter, StringComparison.OrdinalIgnoreCase))
                     {
                         boolDriveLetterFound = true;
                     }
@@ -330,18 +329,18 @@ namespace IxriLin.GUI.Dialogs
                         if (Directory.Exists(InstallerBootstrapper.InstallInfo.DatabaseFilesLocation))
                         {
                             // A true result from the check means the page must not move on; it is
-                            // assigned directly to cancel, so it replaces any cancel set by the
-                            // drive check above.
-                            cancel = InstallerBootstrapper.InstallInfo.CheckForValidDirectoryDiskSpaceAndCompressedState(InstallerBootstrapper.InstallInfo.InstallDir, InstallerBootstrapper.InstallInfo.DatabaseFilesLocation);
+                            // combined with cancel, so any cancel set by the drive check above
+                            // is kept.
+                            cancel |= InstallerBootstrapper.InstallInfo.CheckForValidDirectoryDiskSpaceAndCompressedState(InstallerBootstrapper.InstallInfo.InstallDir, InstallerBootstrapper.InstallInfo.DatabaseFilesLocation);
                         }
                         else
                         {
-                            cancel = InstallerBootstrapper.InstallInfo.CheckForValidDirectoryDiskSpaceAndCompressedState(InstallerBootstrapper.InstallInfo.InstallDir);
+                            cancel |= InstallerBootstrapper.InstallInfo.CheckForValidDirectoryDiskSpaceAndCompressedState(InstallerBootstrapper.InstallInfo.InstallDir);
                         }
                     }
                     catch (Exception)
                     {
-                        cancel = InstallerBootstrapper.InstallInfo.CheckForValidDirectoryDiskSpaceAndCompressedState(InstallerBootstrapper.InstallInfo.InstallDir);
+                        cancel |= InstallerBootstrapper.InstallInfo.CheckForValidDirectoryDiskSpaceAndCompressedState(InstallerBootstrapper.InstallInfo.InstallDir);
                     }
                 }
 
