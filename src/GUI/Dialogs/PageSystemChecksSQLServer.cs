@@ -44,7 +44,9 @@ namespace IxriLin.GUI.Dialogs
             PreviousButton = false;
             SystemChecksGrid.RowHeadersVisible = false;
 
-            // Both icon streams are opened once and decoded again for every row that gets filled.
+            // Both icon streams are opened once and decoded once, the first time a row needs them.
+            Image okIcon = null;
+            Image exclamationIcon = null;
             Assembly assembly = Assembly.GetExecutingAssembly();
             Stream stream = assembly.GetManifestResourceStream("IxriLin.Resources.Icons.exclamation.gif");
             Stream stream2 = assembly.GetManifestResourceStream("IxriLin.Resources.Icons.ok.png");
@@ -106,7 +108,7 @@ namespace IxriLin.GUI.Dialogs
                 // After Clear the grid still holds the blank new-row that DataGridView keeps while
                 // AllowUserToAddRows is on, so count minus one rows are added. Example: 3 failed
                 // checks add 2 rows, and 2 plus the blank row gives rows 0 to 2.
-                if (loadNumLogEmlements != 1)
+                if (loadNumLogEmlements > 1)
                 {
                     SystemChecksGrid.Rows.Add(loadNumLogEmlements-1);
                 }
@@ -144,7 +146,7 @@ namespace IxriLin.GUI.Dialogs
 
                         DataGridViewRow row = SystemChecksGrid.Rows[num];
                         DataGridViewCellCollection cells = row.Cells;
-                        cells[0].Value = (Bitmap) Image.FromStream(stream2);
+                        cells[0].Value = okIcon ?? (okIcon = (Bitmap) Image.FromStream(stream2));
                         cells[1].Value = logDescription.Message;
 
                         cells[2].Value = TranslateStatusToText(logDescription.Status,
@@ -155,7 +157,7 @@ namespace IxriLin.GUI.Dialogs
                         // Failed rows end up showing the exclamation icon instead of the ok icon.
                         if (logDescription.Status == false)
                         {
-                            cells[0].Value = (Bitmap) Image.FromStream(stream);
+                            cells[0].Value = exclamationIcon ?? (exclamationIcon = (Bitmap) Image.FromStream(stream));
                         }
                         num++;
                     }
