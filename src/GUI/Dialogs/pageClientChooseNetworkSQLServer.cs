@@ -97,7 +97,8 @@ namespace IxriLin.GUI.Dialogs
 			if (button == enuButtonType.ButtonNext)
 			{
 				// The selection is read again here so the check uses what is currently shown.
-				InstallerBootstrapper.InstallInfo.SqlServerAndInstanceName = NetworkInstancesCombo.SelectedItem.ToString();
+				if (NetworkInstancesCombo.SelectedItem != null)
+					InstallerBootstrapper.InstallInfo.SqlServerAndInstanceName = NetworkInstancesCombo.SelectedItem.ToString();
 				InstallerBootstrapper.InstallInfo.UseNetworkServerOrInstallNew = false;
 
 				// result[0] holds the message for the user and result[1] holds the status, where
