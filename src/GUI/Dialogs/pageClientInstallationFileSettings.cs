@@ -170,11 +170,12 @@ namespace IxriLin.GUI.Dialogs
             // skips all the work, while Cancel resets it to 0.
             if (IxriLin.InstallerBootstrapper.InstallInfo.ModalPageAbort != 1)
             {
-                // An empty location returns with p_abortNext still false, after showing the
+                // An empty location returns with p_abortNext set to true, after showing the
                 // message.
                 if (copyLocationTextBox.Text == "")
                 {
                     MessageBox.Show(CultureAndLanguage.Get("dlgClientLocationCannotBeEmpty"));
+                    p_abortNext = true;
                     return;
                 }
                 else
@@ -191,11 +192,13 @@ namespace IxriLin.GUI.Dialogs
                                 Directory.CreateDirectory(copyLocationTextBox.Text);
                                 p_abortNext = false;
                             }
-                            catch
+                            catch (Exception _err)
                             {
                                 // If the folder cannot be created, the copy is skipped and
-                                // p_abortNext stays false.
+                                // p_abortNext is set to true.
+                                MessageBox.Show(_err.Message);
                                 _continueToCopy = false;
+                                p_abortNext = true;
                             }
                         }
                         else
