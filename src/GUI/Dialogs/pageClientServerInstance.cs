@@ -407,10 +407,9 @@ namespace IxriLin.GUI.Dialogs
 
                                     System.Windows.Forms.Cursor.Current = prevCursor; //set the cursor back to what it was
 
-                                    // Only status "2" prompts the user: Yes proceeds and No keeps
-                                    // the page open. Any other status lets navigation continue
-                                    // without a message here.
-                                    if (arrItem[1] == "2")
+                                    // Any status other than "1" prompts the user: Yes proceeds and
+                                    // No keeps the page open.
+                                    if (arrItem[1] != "1")
                                     {
                                         DialogResult dialogResult = System.Windows.Forms.MessageBox.Show(arrItem[0], "", System.Windows.Forms.MessageBoxButtons.YesNo);
 
