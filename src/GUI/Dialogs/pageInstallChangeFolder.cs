@@ -23,8 +23,7 @@ namespace IxriLin.GUI.Dialogs
 		{
 			this.BrowseDialog = new System.Windows.Forms.FolderBrowserDialog();
 
-			// Captured before the controls are built, so GetCurrentSubFolders can check whether
-			// the directory exists.
+			// Captured before the controls are built; replaced by the edited path when Next is pressed.
 			SelectedPath = InstallerBootstrapper.InstallInfo.InstallDir; 
 
 			InstallerBootstrapper.InstallInfo.Log("pageInstallChangeFolder", true, 45, "Debug", "On", false, true);
@@ -39,24 +38,13 @@ namespace IxriLin.GUI.Dialogs
 			
 		}
 		/// <summary>
-		/// Returns the names of the folders directly under Program Files. The install directory is
-		/// created if it does not exist yet; if it already exists, a message box is shown instead.
+		/// Returns the names of the folders directly under Program Files.
 		/// </summary>
 		private string[] GetCurrentSubFolders()
 		{
 			int numberdirectories = Directory.GetDirectories(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles)).Length;
 			string[] names = Directory.GetDirectories(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles));
 
-			// This checks SelectedPath but creates InstallDir. The two hold the same value only
-			// until SelectedPath is changed.
-			if (!Directory.Exists(SelectedPath))
-			{
-				Directory.CreateDirectory(InstallerBootstrapper.InstallInfo.InstallDir);
-			}
-			else
-			{
-				MessageBox.Show("The path already exists.");
-			}
 			return names;
 		}
 
@@ -96,6 +84,20 @@ namespace IxriLin.GUI.Dialogs
 		private void pageInstallChangeFolder_ButtonClickEvent(enuButtonType ButtonType, out bool StayOnPage)
 		{
             InstallerBootstrapper.InstallInfo.Log("pageInstallChangeFolder", true, 45, "Debug", "Off", false, true);
+			// The folder is stored and created only once the user has chosen it with Next.
+			if (ButtonType == enuButtonType.ButtonNext)
+			{
+				SelectedPath = InstallPathTextBox.Text;
+				InstallerBootstrapper.InstallInfo.InstallDir = SelectedPath;
+				if (!Directory.Exists(SelectedPath))
+				{
+					Directory.CreateDirectory(SelectedPath);
+				}
+				else
+				{
+					MessageBox.Show("The path already exists.");
+				}
+			}
 			StayOnPage = false;
 
 		}
