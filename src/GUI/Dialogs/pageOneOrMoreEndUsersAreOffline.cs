@@ -39,8 +39,9 @@ namespace IxriLin.GUI.Dialogs
 			InstallerBootstrapper.InstallInfo.GetObjectPropertiesAll();
 			InstallerBootstrapper.InstallInfo.Log("PageOneOrMoreEndUsersAreOffline", true, LogType.logAccionImportant, "", "Closed", false);
 			bSuccess = true;
-			// A Thread can be started only once; a second call throws ThreadStateException.
-			UninstallThread.Start();
+			// A Thread can be started only once, so a second call does not start it again.
+			if (UninstallThread.ThreadState == System.Threading.ThreadState.Unstarted)
+				UninstallThread.Start();
 		}
 	}
 }
