@@ -77,11 +77,12 @@ namespace IxriLin.GUI.Dialogs
             }
             fbd.Description = StringDecryptor.GetString(845);
             fbd.ShowNewFolderButton = true;
-            // The dialog result is not checked, so pressing Cancel still stores SelectedPath,
-            // which is then the starting folder.
-            fbd.ShowDialog();
-
-            InstallerBootstrapper.InstallInfo.InstallDir = fbd.SelectedPath;
+            // The chosen folder is stored only when the dialog is confirmed; Cancel keeps the
+            // prior value.
+            if (fbd.ShowDialog() == DialogResult.OK)
+            {
+                InstallerBootstrapper.InstallInfo.InstallDir = fbd.SelectedPath;
+            }
 
         }
 
