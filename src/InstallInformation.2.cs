@@ -1630,11 +1630,13 @@ namespace IxriLin
                 }
                 foreach (FileInfo file in fil)
                 {
-                    // Only a file name exactly eight characters long is used; its first four
-                    // characters are taken as the language id. The first such file wins.
-                    if (file.Name.Length == 8)
+                    // Only the part of the name between the prefix and the extension is used; when
+                    // it is at least four characters long, its first four characters are taken as
+                    // the language id. The first such file wins.
+                    string languagePart = Path.GetFileNameWithoutExtension(file.Name).Substring("InstallShield_".Length);
+                    if (languagePart.Length >= 4)
                     {
-                        language = CultureAndLanguage.AvailableLanguages(file.Name.Substring(0, 4), 1);
+                        language = CultureAndLanguage.AvailableLanguages(languagePart.Substring(0, 4), 1);
                         break;
                     }
                 }
