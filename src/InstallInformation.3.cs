@@ -505,10 +505,9 @@ namespace IxriLin
         /// <returns></returns>
         public bool SetWallSettings()
         {
-            // On a 32-bit OS the x86 Program Files variable is chosen, otherwise the plain one;
-            // the string stays an unexpanded environment placeholder and is passed on as a
-            // registry key path.
-            string prgFiles = InstallerBootstrapper.InstallInfo.OsBit == 32 ? "%ProgramFiles(x86)%" : "%Programfiles%";
+            // On a 32-bit OS the native SQL Server key is used, otherwise its Wow6432Node copy;
+            // the string is passed on as a registry key path.
+            string prgFiles = InstallerBootstrapper.InstallInfo.OsBit == 32 ? @"Software\Microsoft\Microsoft SQL Server" : @"SOFTWARE\Wow6432Node\Microsoft\Microsoft SQL Server";
             bool returner;
             returner = InstallerBootstrapper.InstallInfo.FireWallAddApplication(InstallerBootstrapper.InstallInfo.SQLInstanceInformationSelected.SqlServr,
                                                      Path.Combine(InstallerBootstrapper.InstallInfo.SQLInstanceInformationSelected.SQLBinRoot,
@@ -519,7 +518,7 @@ namespace IxriLin
             }
             // Each step overwrites returner, so the result only reports whether the port rule was
             // added; the two earlier outcomes are only logged.
-            returner = FireWallAddSqlBrowserToFireWall(prgFiles + @"\Microsoft SQL Server\90\Shared\");
+            returner = FireWallAddSqlBrowserToFireWall(prgFiles + @"\90\Shared\");
             if (returner)
             {
                 Log("sqlbrowser.exe was successfully added to the firewall");
