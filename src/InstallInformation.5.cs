@@ -927,7 +927,7 @@ namespace IxriLin
                     {
                         if (InstallerBootstrapper.InstallInfo.IsComputerDomainController || InstallerBootstrapper.InstallInfo.HasComputerNetworkServiceAccessToNetworkServiceFolder)
                         {
-                            result = Resources.PageCustomDataLocationAndInstallDir;
+                            result = InstallerBootstrapper.InstallInfo.ShowAdvancedSettings == 1 ? Resources.PageClientInstallationFileSettings : Resources.PageSetupCompleteFinishClientSettings;
                         }
                     }
                     break;
@@ -937,7 +937,7 @@ namespace IxriLin
                     {
                         if (InstallerBootstrapper.InstallInfo.IsComputerDomainController || InstallerBootstrapper.InstallInfo.HasComputerNetworkServiceAccessToNetworkServiceFolder)
                         {
-                            result = Resources.PageCustomDataLocationAndInstallDir;
+                            result = Resources.PageSetupCompleteFinishClientSettings;
                         }
                     }
                     break;
