@@ -742,7 +742,7 @@ namespace IxriLin.OSInformation
         /// </summary>
         public string FindLdappAthForLoggedOnUser(string logOnServerOnlyServer, string userDomain, string domainExtension, string userName)
         {
-            return activeDirectory.FindLDAPPathForLoggedOnuser(LogOnServerOnlyServer, UserDomain, DomainExtension, UserName);
+            return activeDirectory.FindLDAPPathForLoggedOnuser(logOnServerOnlyServer, userDomain, domainExtension, userName);
         }
         #endregion ADInformation
 
