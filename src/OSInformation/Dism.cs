@@ -388,10 +388,11 @@ namespace IxriLin.OSInformation
                 InstallerBootstrapper.InstallInfo.Log(string.Format(StringDecryptor.GetString(1822), startDismProcess.StartInfo.Arguments));
                 // UseShellExecute must stay false because the standard streams are redirected.
                 startDismProcess.Start();
+                startDismProcess.BeginErrorReadLine();
                 StringBuilder stdoutx = new StringBuilder();
                 // ReadToEnd blocks until the tool closes its output, so the loop normally runs
-                // once. Standard error is redirected but never read, so a large error stream could
-                // stall the tool.
+                // once. Standard error is drained asynchronously and discarded, so a large error
+                // stream cannot stall the tool.
                 while (!startDismProcess.HasExited)
                 {
                     stdoutx.Append(startDismProcess.StandardOutput.ReadToEnd());
