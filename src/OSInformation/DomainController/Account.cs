@@ -90,7 +90,7 @@ namespace IxriLin.OSInformation.DomainController
         public AccountDisplayNameComparer() { }
         /// <summary>
         /// A null on either side returns 1, so the ordering is not symmetric for nulls. A null
-        /// DisplayName on account1 throws, and the comparison depends on the current culture.
+        /// DisplayName sorts before any other, and the comparison depends on the current culture.
         /// </summary>
         public int Compare(Account account1, Account account2)
         {
@@ -98,7 +98,7 @@ namespace IxriLin.OSInformation.DomainController
             int res = 1;
             if (account1 != null && account2 != null)
             {
-                res = account1.DisplayName.CompareTo(account2.DisplayName);
+                res = string.Compare(account1.DisplayName, account2.DisplayName);
             }
             return res;
         }
