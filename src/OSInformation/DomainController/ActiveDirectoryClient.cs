@@ -38,8 +38,8 @@ namespace IxriLin.OSInformation.DomainController
         }
         #region IActiveDirectory Methods
         /// <summary>
-        /// Searches from a fixed URL with the current credentials. Each result must carry both
-        /// properties, or indexing [0] throws ArgumentOutOfRangeException.
+        /// Searches from a fixed URL with the current credentials. A property missing from a
+        /// result is read as string.Empty.
         /// </summary>
         public IList<Account> GetUsers()
         {
@@ -68,8 +68,8 @@ namespace IxriLin.OSInformation.DomainController
                         {
                             accounts.Add(new Account
                             {
-                                AccountName = result.Properties[propertiesToLoad[0]][0] as string,
-                                DisplayName = result.Properties[propertiesToLoad[1]][0] as string
+                                AccountName = GetSearchResultProperty(result, propertiesToLoad[0], 0),
+                                DisplayName = GetSearchResultProperty(result, propertiesToLoad[1], 0)
                             }
 
 
