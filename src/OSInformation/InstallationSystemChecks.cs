@@ -573,8 +573,7 @@ namespace IxriLin.OSInformation
                     //Install Directory Checks
                     Result.Add( BuildFixedDriveCheck       (InstallDirDirectoryPath, SystemChecksInformation.enuSystemChecks.SystemChecks_InstallDirLocalDisk) );
                     // The disk-space check here and in the other RunAllChecks overload creates a
-                    // DriveInfo directly from the path. An empty or UNC path throws there, which
-                    // aborts the whole list.
+                    // DriveInfo directly from the path. An empty or UNC path makes that check fail.
                     Result.Add( BuildDiskSpaceCheck(InstallDirDirectoryPath, SystemChecksInformation.enuSystemChecks.SystemChecks_InstallDirEnougDiskSpace) );
                     Result.Add( BuildNonUncPathCheck      (InstallDirDirectoryPath, SystemChecksInformation.enuSystemChecks.SystemChecks_InstallDirNonUNCPath) );
                     Result.Add( BuildNotCompressedCheck   (InstallDirDirectoryPath, SystemChecksInformation.enuSystemChecks.SystemChecks_InstallDirDirectoryNotCompressed) );
@@ -698,10 +697,15 @@ namespace IxriLin.OSInformation
                 #endregion
 
                 #region "Set Check Status"
-                    Result.Status = CheckDirectoryRootAvailableDiskSpace(DirectoryPath, DiskSpaceRequired);
-                    // A drive created from a full path keeps only its root. The constructor throws
-                    // for a UNC or empty path, even after the check above has already returned.
-                    DriveInfo Drive = new DriveInfo(DirectoryPath);
+                    DriveInfo Drive = null;
+                    try
+                    {
+                        Result.Status = CheckDirectoryRootAvailableDiskSpace(DirectoryPath, DiskSpaceRequired);
+                        // A drive created from a full path keeps only its root. The constructor throws
+                        // for a UNC or empty path, and the check then reports failed.
+                        Drive = new DriveInfo(DirectoryPath);
+                    }
+                    catch (ArgumentException oEx) { LogException(oEx); }
                     if(Result.Status) 
                     {
                         Result.DescriptionMessage = CreateNamedConstant("Pass");
@@ -715,9 +719,9 @@ namespace IxriLin.OSInformation
                         Keys.Add("RequiredMemory");
                         Keys.Add("Available");
 
-                        KeyValues.Add(Drive.RootDirectory.ToString());
+                        KeyValues.Add(Drive != null ? Drive.RootDirectory.ToString() : DirectoryPath);
                         KeyValues.Add(GetDiskSpaceConstant(DiskSpaceRequired, "MB"));
-                        KeyValues.Add(GetDiskSpaceConstant(GetAvailableDiskSpace(Drive), "MB"));
+                        KeyValues.Add(GetDiskSpaceConstant(Drive != null ? GetAvailableDiskSpace(Drive) : 0, "MB"));
 
                         Result.DescriptionMessage = CreateConstantWithValues("Failed", Keys, KeyValues);
                         Result.Message = "Failed";
@@ -730,7 +734,7 @@ namespace IxriLin.OSInformation
                 // PadLeft(LogFileSeparator + 20) right-aligns the detail line to 100 characters
                 // with the default width of 80, indenting it under the header line.
                 Result.LogFileDescription = Result.LogFileDescription + Environment.NewLine + (FormatLogLine("Required Memory:", GetDiskSpaceConstant(DiskSpaceRequired, "MB"), LogFileSeparator, null, null)).PadLeft((LogFileSeparator + 20));
-                Result.LogFileDescription = Result.LogFileDescription + Environment.NewLine + (FormatLogLine("Free Space Available: ", GetDiskSpaceConstant(GetAvailableDiskSpace(Drive), "MB"), LogFileSeparator, null, null)).PadLeft((LogFileSeparator + 20));
+                Result.LogFileDescription = Result.LogFileDescription + Environment.NewLine + (FormatLogLine("Free Space Available: ", GetDiskSpaceConstant(Drive != null ? GetAvailableDiskSpace(Drive) : 0, "MB"), LogFileSeparator, null, null)).PadLeft((LogFileSeparator + 20));
                 return Result;
             }
             [DiagnosticInfo("IsDirectoryNonUNCPath")]
@@ -872,6 +876,7 @@ namespace IxriLin.OSInformation
             {
                 DetectSqlBitsInstance(InstanceName);
                 ResolveSqlRegistryDefaultPath(InstanceName);
+                ResolveSqlInstanceInternalName(InstanceName);
                 String SQLsererExecutabelPath = "";
                 ServiceController Process;
                 Boolean IsSQLServerInstanceRunning = false;
@@ -880,9 +885,8 @@ namespace IxriLin.OSInformation
                 Boolean IsSQLBrowserFireWallPortSet = false;
                 InstallationSystemChecksState Result = new InstallationSystemChecksState(false);
 
-                // SQLInstanceInternalName is not resolved in this method, so the value from an
-                // earlier run is used. If there is no earlier value, the path is null and
-                // File.Exists returns false.
+                // SQLInstanceInternalName is resolved above. If it cannot be resolved, the path
+                // is null and File.Exists returns false.
                 String SQLserverExecutablePath = FindSqlServerExecutablePath(InstanceName);
                 if (File.Exists(SQLserverExecutablePath))
                 { 
@@ -922,13 +926,13 @@ namespace IxriLin.OSInformation
                 }
 
                 // The path is fixed to the 100 setup folder under Program Files. A summary file
-                // that exists sets SummaryTxtWithoutErrors true before its content is read.
+                // that exists sets SummaryTxtWithoutErrors from the result of reading its content.
                 String SummaryLogPath = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + @"\Microsoft SQL Server\100\Setup Bootstrap\Log\Summary.txt";
                 if (File.Exists(SummaryLogPath))
                 {
-                    Result.SummaryTxtWithoutErrors = true;
                     SqlServerSummaryReader NativeObj = new SqlServerSummaryReader();
-                    if (NativeObj.ReadSummaries("Warning", SummaryLogPath, "MSSQLSERVER"))
+                    Result.SummaryTxtWithoutErrors = !NativeObj.ReadSummaries("Warning", SummaryLogPath, "MSSQLSERVER");
+                    if (!Result.SummaryTxtWithoutErrors)
                     {
                         MessageBox.Show(NativeObj.BuildReport().ToString());
                     }
