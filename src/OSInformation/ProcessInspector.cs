@@ -156,9 +156,8 @@ namespace IxriLin.OSInformation
                 for (int i = 0; i < ProcessListToCheck.Count; i++)
                 {
                     // The comparison ignores case through ToUpper. ProcessName has no ".exe", so
-                    // the configured values must be given without it. A null entry throws, is
-                    // logged, and counts as no match for that process.
-                    if ((ProcessListToCheck[i].ToUpper() == Process.ProcessName.ToUpper()))
+                    // the configured values must be given without it. A null entry is skipped.
+                    if (ProcessListToCheck[i] != null && (ProcessListToCheck[i].ToUpper() == Process.ProcessName.ToUpper()))
                     {
                         ProcessIsPresent = true;
                         break;
