@@ -24,9 +24,8 @@ namespace IxriLin.OSInformation
         /// </summary>
         public RegistryExceptionFormatter()
         {
-            // The report built by ValidateParameters is discarded, and no properties are assigned
-            // from the arguments, so every constructor leaves MethodName, RegistryKey,
-            // RegistryKeyAsString and RegistryValue null.
+            // The report built by ValidateParameters is discarded; this constructor takes no
+            // arguments, so MethodName, RegistryKey, RegistryKeyAsString and RegistryValue stay null.
             this.ValidateParameters((string)null, (RegistryKey)null, (string)null, (string)null);
         }
 
@@ -38,6 +37,9 @@ namespace IxriLin.OSInformation
         /// <param name="registryvalue">Name of Registry value.</param>
         public RegistryExceptionFormatter(string methodname, RegistryKey registrykey, string registryvalue)
         {
+            this.MethodName = methodname;
+            this.RegistryKey = registrykey;
+            this.RegistryValue = registryvalue;
             this.ValidateParameters(methodname, registrykey, (string)null, registryvalue);
         }
 
@@ -49,6 +51,9 @@ namespace IxriLin.OSInformation
         /// <param name="registryvalue">Name of Registry value.</param>
         public RegistryExceptionFormatter(string methodname, string registrykeyasstring, string registryvalue)
         {
+            this.MethodName = methodname;
+            this.RegistryKeyAsString = registrykeyasstring;
+            this.RegistryValue = registryvalue;
             this.ValidateParameters(methodname, (RegistryKey)null, registrykeyasstring, registryvalue);
         }
 
@@ -59,6 +64,8 @@ namespace IxriLin.OSInformation
         /// <param name="registryvalue">Name of Registry value.</param>
         public RegistryExceptionFormatter(string registrykeyasstring, string registryvalue)
         {
+            this.RegistryKeyAsString = registrykeyasstring;
+            this.RegistryValue = registryvalue;
             this.ValidateParameters((string)null, (RegistryKey)null, registrykeyasstring, registryvalue);
         }
 
