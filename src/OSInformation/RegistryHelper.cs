@@ -1060,8 +1060,24 @@ namespace IxriLin.OSInformation
             }
             
             // Runs outside the try. A stored string that is not a valid version, for example "1"
-            // or "abc", makes the Version constructor throw to the caller.
-            return new Version(sRetVal);
+            // or "abc", is logged and mapped to the blank version.
+            try
+            {
+                return new Version(sRetVal);
+            }
+            catch (ArgumentException ex)
+            {
+                this.LogExceptionWithContext(ex, Statics.GET_REGISTRY_KEY_VERSION_NULL);
+            }
+            catch (FormatException ex)
+            {
+                this.LogExceptionWithContext(ex, Statics.GET_REGISTRY_KEY_VERSION_NULL);
+            }
+            catch (OverflowException ex)
+            {
+                this.LogExceptionWithContext(ex, Statics.GET_REGISTRY_KEY_VERSION_NULL);
+            }
+            return new Version(Statics.BLANK_VERSION);
 
         }
             
