@@ -66,7 +66,7 @@ namespace IxriLin
             // Any kind we convert to Normal dir
             catch
             {
-                if (args[5].Length == 3 && args[5].LastIndexOf(StringDecryptor.GetString(604)) == 1)
+                if (args.Length >= 6 && args[5].Length == 3 && args[5].LastIndexOf(StringDecryptor.GetString(604)) == 1)
                 {
                     args[5] = args[5].Replace(StringDecryptor.GetString(1292), StringDecryptor.GetString(79));
                 }
@@ -81,9 +81,9 @@ namespace IxriLin
                 InstallInfo.StartUpParamterOverrideOs = args[2];
                 InstallInfo.StartUpParamterShowInvisibleControls = args[3];
                 InstallInfo.StartUpParamterProductVersion = args[4];
-                InstallInfo.StartUpParamterMsiPath = args[5];
-                InstallInfo.StartUpParamaterMmCodeShallWe = args[6];
-                InstallInfo.StartUpParameterMmCodeToSet = args[7];
+                if (args.Length >= 6) InstallInfo.StartUpParamterMsiPath = args[5];
+                if (args.Length >= 7) InstallInfo.StartUpParamaterMmCodeShallWe = args[6];
+                if (args.Length >= 8) InstallInfo.StartUpParameterMmCodeToSet = args[7];
             }
 
             // Default is no shutdown, restart or log off after setup unless a later step changes
