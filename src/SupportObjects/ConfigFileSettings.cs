@@ -25,7 +25,8 @@ namespace IxriLin.SupportObjects
             {
                 if (File.Exists(ConfigfilePath))
                 {
-                    config = ConfigurationManager.OpenExeConfiguration(ConfigfilePath);
+                    ExeConfigurationFileMap fileMap = new ExeConfigurationFileMap { ExeConfigFilename = ConfigfilePath };
+                    config = ConfigurationManager.OpenMappedExeConfiguration(fileMap, ConfigurationUserLevel.None);
                 }
                 else
                 {
