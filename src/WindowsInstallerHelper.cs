@@ -623,8 +623,8 @@ namespace IxriLin
         {
             string l = "";
             Record m = j.Fetch();
-            // A view that is null or exhausted throws here, since neither case is checked.
-            l = m.get_StringData(k);
+            // A null view throws above; an exhausted view returns the empty string.
+            if (m != null) { l = m.get_StringData(k); }
             return l;
         }
 

@@ -104,6 +104,8 @@ namespace Setup.Tests
             string version = helper.GetTableFieldValue(database, new ConfigFileSettings().GetSingleUserSettingsNodeAppConfig("MSITableInfoProductVersion"), 2);
 
             Assert.Equal("1.2.3", version);
+            // A property the package does not hold reads as empty.
+            Assert.Equal("", helper.GetTableFieldValue(database, "SELECT `Property`,`Value` FROM `Property` WHERE `Property`='ARPHELPLINK'", 2));
             Assert.Equal(5, helper.GetTableRecords(database, "SELECT * FROM `Property`").Count);
         }
     }
