@@ -52,10 +52,13 @@ namespace IxriLin.GUI.Dialogs
             formatStrings[0, 1] = InstallerBootstrapper.InstallInfo.ProductName;
             folderBrowserDialog.Description = InstallerBootstrapper.InstallInfo.FormatInstallationText(CultureAndLanguage.Get("ProgramFilesFolderInformation"), formatStrings);
             folderBrowserDialog.ShowNewFolderButton = true;
-            folderBrowserDialog.ShowDialog();
+            // Cancel keeps the prior folder.
+            if (folderBrowserDialog.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
 
-            // Cancel leaves SelectedPath at the value preset above, so this branch runs when the
-            // user picks another folder or when the preset fell back to a different folder.
+            // This branch runs when the user picks another folder.
             if (currentDirToBrowse != folderBrowserDialog.SelectedPath)
             {
                 //Delete old target directory if it exists and its empty.
@@ -118,7 +121,11 @@ namespace IxriLin.GUI.Dialogs
             formatStrings[0, 1] = InstallerBootstrapper.InstallInfo.ProductName;
             folderBrowserDialog.Description = InstallerBootstrapper.InstallInfo.FormatInstallationText(CultureAndLanguage.Get("ProgramFilesFolderInformation"), formatStrings);
             folderBrowserDialog.ShowNewFolderButton = true;
-            folderBrowserDialog.ShowDialog();
+            // Cancel keeps the prior folder.
+            if (folderBrowserDialog.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
 
             if (currentDBDirToBrowse != folderBrowserDialog.SelectedPath)
             {

@@ -144,9 +144,11 @@ namespace IxriLin.GUI.Dialogs
             strArguments[0, 1] = InstallerBootstrapper.InstallInfo.ProductName;
             dlgFolderBrowser.Description = InstallerBootstrapper.InstallInfo.FormatInstallationText(CultureAndLanguage.Get("PageLocalServerClientAndPathBrowserFormLabelDescription"), strArguments);
             dlgFolderBrowser.ShowNewFolderButton = true;
-            // The dialog result is ignored; on cancel SelectedPath still holds the start folder,
-            // so the install folder may become that folder or Program Files.
-            dlgFolderBrowser.ShowDialog();
+            // Cancel keeps the prior install folder.
+            if (dlgFolderBrowser.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
 
             InstallerBootstrapper.InstallInfo.InstallDir = dlgFolderBrowser.SelectedPath;
             // Check to see if user had an existing folder created by this parameter

@@ -124,8 +124,11 @@ namespace IxriLin.GUI.Dialogs
             fbrFindFile.Description = CultureAndLanguage.Get("selectInstallationDirectory");
             fbrFindFile.ShowNewFolderButton = true;
 
-            fbrFindFile.ShowDialog();
-            copyLocationTextBox.Text = fbrFindFile.SelectedPath;
+            // Cancel keeps the location already given.
+            if (fbrFindFile.ShowDialog() == DialogResult.OK)
+            {
+                copyLocationTextBox.Text = fbrFindFile.SelectedPath;
+            }
         }
 
         /// <summary>
