@@ -308,9 +308,10 @@ public partial class pageSetupCompleteError : baseWizardPageStartEnd
             //Bootsrapper will automatically disappear after reboot is performed.
             if (InstallerBootstrapper.InstallInfo.ShutDownOption != EnuShutDownOptions.ShutdownoptionsRestart)
             {
-                // A Thread can be started only once. A second Finish on the same page instance
-                // would throw here, and this handler does not catch it.
-                UninstallThread.Start();
+                // A Thread can be started only once, so a second Finish on the same page instance
+                // does not start it again.
+                if (UninstallThread.ThreadState == System.Threading.ThreadState.Unstarted)
+                    UninstallThread.Start();
             }
             Application.Exit();
 
