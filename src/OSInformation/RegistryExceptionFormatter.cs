@@ -26,7 +26,7 @@ namespace IxriLin.OSInformation
         {
             // The report built by ValidateParameters is discarded; this constructor takes no
             // arguments, so MethodName, RegistryKey, RegistryKeyAsString and RegistryValue stay null.
-            this.ValidateParameters((string)null, (RegistryKey)null, (string)null, (string)null);
+            this.ValidateParameters(null, null, null, null);
         }
 
         /// <summary>
@@ -40,7 +40,7 @@ namespace IxriLin.OSInformation
             this.MethodName = methodname;
             this.RegistryKey = registrykey;
             this.RegistryValue = registryvalue;
-            this.ValidateParameters(methodname, registrykey, (string)null, registryvalue);
+            this.ValidateParameters(methodname, registrykey, null, registryvalue);
         }
 
         /// <summary>
@@ -54,7 +54,7 @@ namespace IxriLin.OSInformation
             this.MethodName = methodname;
             this.RegistryKeyAsString = registrykeyasstring;
             this.RegistryValue = registryvalue;
-            this.ValidateParameters(methodname, (RegistryKey)null, registrykeyasstring, registryvalue);
+            this.ValidateParameters(methodname, null, registrykeyasstring, registryvalue);
         }
 
         /// <summary>
@@ -66,7 +66,7 @@ namespace IxriLin.OSInformation
         {
             this.RegistryKeyAsString = registrykeyasstring;
             this.RegistryValue = registryvalue;
-            this.ValidateParameters((string)null, (RegistryKey)null, registrykeyasstring, registryvalue);
+            this.ValidateParameters(null, null, registrykeyasstring, registryvalue);
         }
 
         public string MethodName

@@ -48,10 +48,8 @@ namespace IxriLin.GUI.Dialogs
             Image okIcon = null;
             Image exclamationIcon = null;
             Assembly assembly = Assembly.GetExecutingAssembly();
-            Stream stream = assembly.GetManifestResourceStream("IxriLin.Resources.Icons.exclamation.gif");
-            Stream stream2 = assembly.GetManifestResourceStream("IxriLin.Resources.Icons.ok.png");
-
-            string[] names = assembly.GetManifestResourceNames();
+            Stream exclamationStream = assembly.GetManifestResourceStream("IxriLin.Resources.Icons.exclamation.gif");
+            Stream okStream = assembly.GetManifestResourceStream("IxriLin.Resources.Icons.ok.png");
 
             //ImageSelector
             DataGridViewColumn dgvColImage = new DataGridViewImageColumn();
@@ -91,7 +89,7 @@ namespace IxriLin.GUI.Dialogs
                 InstallerBootstrapper.InstallInfo.SystemChecksInformastionSQLListLogging.Count > 0)
             {
                 SystemChecksGrid.Rows.Clear();
-                int num = 0;
+                int rowIndex = 0;
 
                 // Counts the failed checks first, so the grid can be sized before any cell is
                 // written.
@@ -116,16 +114,16 @@ namespace IxriLin.GUI.Dialogs
                 // Crear la tabla
                 foreach (SystemChecksInformation logDescription in InstallerBootstrapper.InstallInfo.SystemChecksInformastionSQLListLogging)
                 {
-                    // This must use the same filter as the counting loop, so that num never goes
-                    // past the rows created above.
+                    // This must use the same filter as the counting loop, so that rowIndex never
+                    // goes past the rows created above.
                     if (logDescription.Status == false)
                     {
                         // The constant name is a localization key unless MessageResolve is false,
                         // in which case the name itself is the message text.
-                        string text = CultureAndLanguage.Get(logDescription.DescriptionMessage.ConstantName);
+                        string message = CultureAndLanguage.Get(logDescription.DescriptionMessage.ConstantName);
 
                         if (logDescription.MessageResolve == false)
-                            text = logDescription.DescriptionMessage.ConstantName;
+                            message = logDescription.DescriptionMessage.ConstantName;
 
                         // Each placeholder is replaced by the localized text of its value, or by
                         // the raw value when no translation is found. Example: a variable "{ram}"
@@ -133,20 +131,20 @@ namespace IxriLin.GUI.Dialogs
                         foreach (
                             ConstanstVariableValues constant in logDescription.DescriptionMessage.ConstantVarVal)
                         {
-                            string text2 = CultureAndLanguage.Get(constant.ConstantValue);
-                            if (text2 == null)
+                            string valueText = CultureAndLanguage.Get(constant.ConstantValue);
+                            if (valueText == null)
                             {
-                                text2 = constant.ConstantValue;
+                                valueText = constant.ConstantValue;
                             }
-                            text = text.Replace(constant.ConstantVariable, text2);
+                            message = message.Replace(constant.ConstantVariable, valueText);
                         }
                         // The resolved text is stored back on the check, so the details dialog
                         // shows the same message as the grid.
-                        logDescription.Message = text;
+                        logDescription.Message = message;
 
-                        DataGridViewRow row = SystemChecksGrid.Rows[num];
+                        DataGridViewRow row = SystemChecksGrid.Rows[rowIndex];
                         DataGridViewCellCollection cells = row.Cells;
-                        cells[0].Value = okIcon ?? (okIcon = (Bitmap) Image.FromStream(stream2));
+                        cells[0].Value = okIcon ?? (okIcon = Image.FromStream(okStream));
                         cells[1].Value = logDescription.Message;
 
                         cells[2].Value = TranslateStatusToText(logDescription.Status,
@@ -157,9 +155,9 @@ namespace IxriLin.GUI.Dialogs
                         // Failed rows end up showing the exclamation icon instead of the ok icon.
                         if (logDescription.Status == false)
                         {
-                            cells[0].Value = exclamationIcon ?? (exclamationIcon = (Bitmap) Image.FromStream(stream));
+                            cells[0].Value = exclamationIcon ?? (exclamationIcon = Image.FromStream(exclamationStream));
                         }
-                        num++;
+                        rowIndex++;
                     }
                 }
             }

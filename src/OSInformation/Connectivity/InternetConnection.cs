@@ -24,10 +24,10 @@ namespace IxriLin.OSInformation.Connectivity
 
         public bool IsConnectedToInternet()
         {
-            int num;
-            // The flags the call writes to num are thrown away; only the true or false result is
+            int flags;
+            // The connection flags the call writes are thrown away; only the true or false result is
             // kept, and it is cached in GotConnection.
-            GotConnection = InternetGetConnectedState(out num, 0);
+            GotConnection = InternetGetConnectedState(out flags, 0);
             return GotConnection;
         }
     }
