@@ -12,113 +12,113 @@ namespace IxriLin
         /// <summary>
         /// Metoden benyttes til at hente en oplysning om et installeret produkt fra Windows Installer
         /// </summary>
-        /// <param name="j">Angiver den oplysning (attribut) der efterspørges</param>
-        /// <param name="k">Angiver produktkoden på det installerede produkt</param>
+        /// <param name="attribute">Angiver den oplysning (attribut) der efterspørges</param>
+        /// <param name="productCode">Angiver produktkoden på det installerede produkt</param>
         /// <returns>Returnerer oplysningens værdi, en tom streng hvis produktet ikke har den. Et ukendt produkt giver en fejl</returns>
         [DiagnosticInfo(@"GetInstalledProductInfo")]
-        public string GetProductInfo(string j, string k)
+        public string GetProductInfo(string attribute, string productCode)
         {
-            return InstallerValue.get_ProductInfo(k, j);
+            return InstallerValue.get_ProductInfo(productCode, attribute);
         }
 
         /// <summary>
         /// Metoden benyttes til at finde de installerede produkter der har den angivne upgradekode
         /// </summary>
-        /// <param name="j">Angiver upgradekoden</param>
+        /// <param name="upgradeCode">Angiver upgradekoden</param>
         /// <returns>Returnerer produktkoderne, en tom liste hvis intet er installeret</returns>
         [DiagnosticInfo(@"GetRelatedInstalledProducts")]
-        public List<Guid> GetRelatedProducts(Guid j)
+        public List<Guid> GetRelatedProducts(Guid upgradeCode)
         {
-            List<Guid> k = new List<Guid>();
-            foreach (string l in InstallerValue.get_RelatedProducts(this.FormatGuidString(j))) { k.Add(new Guid(l)); }
-            return k;
+            List<Guid> productCodes = new List<Guid>();
+            foreach (string productCode in InstallerValue.get_RelatedProducts(this.FormatGuidString(upgradeCode))) { productCodes.Add(new Guid(productCode)); }
+            return productCodes;
         }
 
         /// <summary>
         /// Metoden benyttes til at hente navne og værdier fra programnøglen for et installeret produkt
         /// </summary>
-        /// <param name="j">Angiver produktkoden i krøllede parenteser</param>
+        /// <param name="productCode">Angiver produktkoden i krøllede parenteser</param>
         /// <returns>Returnerer navne og værdier, et tomt array hvis produktet ikke findes</returns>
         [DiagnosticInfo(@"GetInstalledProductDetails")]
-        public string[,] GetProductDetails(string j)
+        public string[,] GetProductDetails(string productCode)
         {
-            return this.GetInstalledApplications(InstallerValue.Products, j);
+            return this.GetInstalledApplications(InstallerValue.Products, productCode);
         }
 
         /// <summary>
         /// Metoden benyttes til at åbne den cachede pakke for det først fundne relaterede produkt og læse dens oplysninger
         /// </summary>
-        /// <param name="j">Angiver den pakke der skal installeres</param>
-        /// <param name="k">Angiver de installerede relaterede produkter</param>
+        /// <param name="packageToInstall">Angiver den pakke der skal installeres</param>
+        /// <param name="relatedProducts">Angiver de installerede relaterede produkter</param>
         /// <returns>Returnerer den installerede pakke, null hvis intet er installeret eller pakken ikke findes i cachen</returns>
         [DiagnosticInfo(@"GetPreviouslyInstalledMsi")]
-        public WindowsInstallerHelper GetPreviouslyInstalledPackage(WindowsInstallerHelper j, List<Guid> k)
+        public WindowsInstallerHelper GetPreviouslyInstalledPackage(WindowsInstallerHelper packageToInstall, List<Guid> relatedProducts)
         {
-            WindowsInstallerHelper l = null;
-            if (k.Count > 0)
+            WindowsInstallerHelper installedPackage = null;
+            if (relatedProducts.Count > 0)
             {
-                string m = this.FormatGuidString(k[0]);
+                string productCode = this.FormatGuidString(relatedProducts[0]);
                 // GetCachedMsiPath gives null for a missing cached file and another value on an
                 // error, so only an existing file is opened.
-                string n = this.GetCachedMsiPath(m);
-                if (File.Exists(n))
+                string cachedMsiPath = this.GetCachedMsiPath(productCode);
+                if (File.Exists(cachedMsiPath))
                 {
-                    l = new WindowsInstallerHelper(n);
-                    l.ReadPackageInformation();
-                    l.InstallState = InstallerValue.get_ProductState(m);
+                    installedPackage = new WindowsInstallerHelper(cachedMsiPath);
+                    installedPackage.ReadPackageInformation();
+                    installedPackage.InstallState = InstallerValue.get_ProductState(productCode);
                 }
             }
-            return l;
+            return installedPackage;
         }
 
         /// <summary>
         /// Metoden benyttes til at afgøre installationstypen ud fra de relaterede produkter. Den installerede pakke findes først; en installationstype i konfigurationsfilens OverRideInstallType går forud
         /// </summary>
-        /// <param name="j">Angiver den pakke der skal installeres</param>
-        /// <param name="k">Angiver de installerede relaterede produkter</param>
+        /// <param name="packageToInstall">Angiver den pakke der skal installeres</param>
+        /// <param name="relatedProducts">Angiver de installerede relaterede produkter</param>
         /// <returns>Returnerer installationstypen</returns>
         [DiagnosticInfo(@"GetInstallationType")]
-        public EnuInstallType GetInstallType(WindowsInstallerHelper j, List<Guid> k)
+        public EnuInstallType GetInstallType(WindowsInstallerHelper packageToInstall, List<Guid> relatedProducts)
         {
-            WindowsInstallerHelper l = this.GetPreviouslyInstalledPackage(j, k);
-            ConfigIniHandling m = new ConfigIniHandling();
-            if (m.GetKeyOverRideInstallTypeValueOverRide)
+            WindowsInstallerHelper installedPackage = this.GetPreviouslyInstalledPackage(packageToInstall, relatedProducts);
+            ConfigIniHandling configIni = new ConfigIniHandling();
+            if (configIni.GetKeyOverRideInstallTypeValueOverRide)
             {
-                return this.MapInstallType(Convert.ToInt32(m.GetKeyOverRideInstallTypeValueOverRideInstallType));
+                return this.MapInstallType(Convert.ToInt32(configIni.GetKeyOverRideInstallTypeValueOverRideInstallType));
             }
-            return this.GetInstallType(j, l);
+            return this.GetInstallType(packageToInstall, installedPackage);
         }
 
         /// <summary>
         /// Metoden benyttes til at afgøre installationstypen ud fra pakken og den installerede pakke. Hver overensstemmelse giver en bit, når de foregående også stemmer: 1 et relateret produkt er installeret, 2 samme upgradekode, 4 samme produktkode, 8 samme produktversion, 16 samme pakkekode. MapInstallType omsætter summen (0 og 1 ny installation, 3 major, 7 og 15 minor, 31 reparation)
         /// </summary>
-        /// <param name="j">Angiver den pakke der skal installeres</param>
-        /// <param name="k">Angiver den installerede pakke, null hvis intet er installeret</param>
+        /// <param name="packageToInstall">Angiver den pakke der skal installeres</param>
+        /// <param name="installedPackage">Angiver den installerede pakke, null hvis intet er installeret</param>
         /// <returns>Returnerer installationstypen</returns>
         [DiagnosticInfo(@"GetInstallationType")]
-        public EnuInstallType GetInstallType(WindowsInstallerHelper j, WindowsInstallerHelper k)
+        public EnuInstallType GetInstallType(WindowsInstallerHelper packageToInstall, WindowsInstallerHelper installedPackage)
         {
-            int l = 0;
+            int installTypeCode = 0;
             // Each bit counts only when the ones before it are set, so the sum is 0, 1, 3, 7, 15
             // or 31.
-            if (k != null)
+            if (installedPackage != null)
             {
-                l = 1;
-                if (k.UpgradeCode == j.UpgradeCode)
+                installTypeCode = 1;
+                if (installedPackage.UpgradeCode == packageToInstall.UpgradeCode)
                 {
-                    l += 2;
-                    if (k.ProductCode == j.ProductCode)
+                    installTypeCode += 2;
+                    if (installedPackage.ProductCode == packageToInstall.ProductCode)
                     {
-                        l += 4;
-                        if (k.ProductVersion == j.ProductVersion)
+                        installTypeCode += 4;
+                        if (installedPackage.ProductVersion == packageToInstall.ProductVersion)
                         {
-                            l += 8;
-                            if (k.PackageCode == j.PackageCode) { l += 16; }
+                            installTypeCode += 8;
+                            if (installedPackage.PackageCode == packageToInstall.PackageCode) { installTypeCode += 16; }
                         }
                     }
                 }
             }
-            return this.MapInstallType(l);
+            return this.MapInstallType(installTypeCode);
         }
 
         /// <summary>
@@ -127,11 +127,11 @@ namespace IxriLin
         [DiagnosticInfo(@"ReadMsiPackageInformation")]
         internal void ReadPackageInformation()
         {
-            ConfigFileSettings j = new ConfigFileSettings();
-            ProductCode = new Guid(this.GetTableFieldValue(DatabaseValue, j.GetSingleUserSettingsNodeAppConfig("MSITableInfoProductCode"), 2));
-            ProductVersion = new Version(this.GetTableFieldValue(DatabaseValue, j.GetSingleUserSettingsNodeAppConfig("MSITableInfoProductVersion"), 2));
-            ProductName = this.GetTableFieldValue(DatabaseValue, j.GetSingleUserSettingsNodeAppConfig("MSITableInfoProductName"), 2);
-            UpgradeCode = new Guid(this.GetTableFieldValue(DatabaseValue, j.GetSingleUserSettingsNodeAppConfig("MSITableInfoUpgradeCode"), 2));
+            ConfigFileSettings settings = new ConfigFileSettings();
+            ProductCode = new Guid(this.GetTableFieldValue(DatabaseValue, settings.GetSingleUserSettingsNodeAppConfig("MSITableInfoProductCode"), 2));
+            ProductVersion = new Version(this.GetTableFieldValue(DatabaseValue, settings.GetSingleUserSettingsNodeAppConfig("MSITableInfoProductVersion"), 2));
+            ProductName = this.GetTableFieldValue(DatabaseValue, settings.GetSingleUserSettingsNodeAppConfig("MSITableInfoProductName"), 2);
+            UpgradeCode = new Guid(this.GetTableFieldValue(DatabaseValue, settings.GetSingleUserSettingsNodeAppConfig("MSITableInfoUpgradeCode"), 2));
             // Summary information property 9 (revision number) holds the package code.
             PackageCode = new Guid((string)DatabaseValue.get_SummaryInformation(0).get_Property(9));
         }
