@@ -1368,8 +1368,8 @@ namespace IxriLin
 
         public bool WindowsInstallerListInstalledVersion()
         {
-            var o = new WindowsInstallerChecker();
-            InstallerBootstrapper.InstallInfo.ListWinInst = o.CheckWindowsInstallerVersion();
+            var checker = new WindowsInstallerChecker();
+            InstallerBootstrapper.InstallInfo.ListWinInst = checker.CheckWindowsInstallerVersion();
             Log(Resources.LogWindowInstaller
                 + GetObjectPropertes(InstallerBootstrapper.InstallInfo.ListWinInst, Resources.LogSuffix01, 30, true), false);
             return true;
@@ -1377,8 +1377,8 @@ namespace IxriLin
 
         public bool InternetExplorerListInstalledVersion()
         {
-            var o = new InternetExplorerChecker();
-            InstallerBootstrapper.InstallInfo.IeInformation = o.GetInternetExplorerInformation();
+            var checker = new InternetExplorerChecker();
+            InstallerBootstrapper.InstallInfo.IeInformation = checker.GetInternetExplorerInformation();
             if (InstallerBootstrapper.InstallInfo.IeInformation.Installed)
             {
                 Log(Resources.LogIE
@@ -1389,8 +1389,8 @@ namespace IxriLin
 
         public bool MdacListInstalledVersion()
         {
-            var o = new MdacChecker();
-            InstallerBootstrapper.InstallInfo.Mdac = o.GetMdacInformation();
+            var checker = new MdacChecker();
+            InstallerBootstrapper.InstallInfo.Mdac = checker.GetMdacInformation();
             if (InstallerBootstrapper.InstallInfo.Mdac != null)
             {
                 Log(Resources.LogMdac

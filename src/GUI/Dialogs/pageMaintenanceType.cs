@@ -53,7 +53,7 @@ namespace IxriLin.GUI.Dialogs
 		private void pageMaintenanceType_ButtonClickEvent(enuButtonType iButton, out bool bSuccess)
 		{
 			// Leaves bSuccess false unless the user declines the removal warning below.
-			string f = null;
+			string installedPathIniFile = null;
 			string sInstallationCode = null;
 			bSuccess = false;
 			if (RepairRadioButton.Checked == true)
@@ -76,12 +76,12 @@ namespace IxriLin.GUI.Dialogs
 				{
 					try
 					{
-						f = InstallerBootstrapper.InstallInfo.IniReadValue("Install", "Path", "", sInstallationCode + "MBSInstall.ini");
-						if (File.Exists(f))
+						installedPathIniFile = InstallerBootstrapper.InstallInfo.IniReadValue("Install", "Path", "", sInstallationCode + "MBSInstall.ini");
+						if (File.Exists(installedPathIniFile))
 						{
 							// The warning needs both Installed set exactly to "true" and a
 							// non-empty URL in the ProductApplicationServerInPath section.
-							if ((InstallerBootstrapper.InstallInfo.IniReadValue("ProductApplicationServerInPath", "Installed", "", f) == "true") && (InstallerBootstrapper.InstallInfo.IniReadValue("ProductApplicationServerInPath", "URL", "", f) != ""))
+							if ((InstallerBootstrapper.InstallInfo.IniReadValue("ProductApplicationServerInPath", "Installed", "", installedPathIniFile) == "true") && (InstallerBootstrapper.InstallInfo.IniReadValue("ProductApplicationServerInPath", "URL", "", installedPathIniFile) != ""))
 							{
 								// Answering No sets bSuccess true and logs the cancelled removal;
 								// Yes leaves it false.

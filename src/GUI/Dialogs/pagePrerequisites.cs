@@ -1504,13 +1504,13 @@ namespace IxriLin.GUI.Dialogs
         [DiagnosticInfo("ListBoxContect")]
         private string[] UpdateInstallationProcessTextConstant(string[,] values, string[] items)
         {
-            int j = 0;
-            for (int k = 0; k < values.GetLength(0); k++)
+            int itemIndex = 0;
+            for (int row = 0; row < values.GetLength(0); row++)
             {
-                if (values[k, 1] == "false")
+                if (values[row, 1] == "false")
                 {
-                    items[j] = values[k, 0];
-                    j += 1;
+                    items[itemIndex] = values[row, 0];
+                    itemIndex += 1;
                 }
             }
 

@@ -223,10 +223,10 @@ namespace IxriLin.OSInformation.DomainController
         [DiagnosticInfo("GetSearchResultProperty")]
         public string GetSearchResultProperty(SearchResult result, string propertyName, int index)
         {
-            string r = string.Empty;
+            string propertyValue = string.Empty;
             try
             {
-                r = result.Properties[propertyName][0] as string;
+                propertyValue = result.Properties[propertyName][0] as string;
             }
             catch (IndexOutOfRangeException)
             {
@@ -235,7 +235,7 @@ namespace IxriLin.OSInformation.DomainController
             catch
             {
             }
-            return r;
+            return propertyValue;
         }
         [DiagnosticInfo("FindDirectoryEntryForLoggedOnUser")]
         public DirectoryEntry FindDirectoryEntryForLoggedOnUser(IList<DirectoryEntry> entries, string userName)
