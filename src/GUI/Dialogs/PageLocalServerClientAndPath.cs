@@ -156,11 +156,9 @@ namespace IxriLin.GUI.Dialogs
             {
                 if (Directory.Exists(strTmpInstallDir))
                 {
-                    // The names are swapped: dirs holds files and files holds subfolders. The test
-                    // needs both to be empty, so the result is unaffected.
-                    string[] dirs = Directory.GetFiles(strTmpInstallDir);
-                    string[] files = Directory.GetDirectories(strTmpInstallDir);
-                    if (dirs.Length == 0 && files.Length == 0)
+                    string[] files = Directory.GetFiles(strTmpInstallDir);
+                    string[] dirs = Directory.GetDirectories(strTmpInstallDir);
+                    if (files.Length == 0 && dirs.Length == 0)
                     {
                         // delete empty folders
                         try
