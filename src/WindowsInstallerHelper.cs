@@ -380,7 +380,7 @@ namespace IxriLin
                 installer = null;
                 throw new InstallerCantCreateWindowsInstallerException();
             }
-            return !(installer == null);
+            return installer != null;
         }
 
          /// <summary>
@@ -457,7 +457,7 @@ namespace IxriLin
         {
             try { database = this.OpenDatabase(installer, packagePath, openMode); }
             catch (InstallerOpenDataBaseException ex) { throw new InstallerOpenDataBaseException(ex); }
-            return !(database == null);
+            return database != null;
         }
 
          /// <summary>
