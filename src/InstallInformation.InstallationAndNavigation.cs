@@ -933,13 +933,6 @@ namespace IxriLin
                     break;
                 case EnuLocalServerOrClient.InstallTypeServer:
                     result = Resources.PageSetupCompleteFinishClientSettings;
-                    if (InstallerBootstrapper.InstallInfo.SQLServerInstanceOptions == EnuSqlServerInstanceOptions.Sqlinstallnewinstance)
-                    {
-                        if (InstallerBootstrapper.InstallInfo.IsComputerDomainController || InstallerBootstrapper.InstallInfo.HasComputerNetworkServiceAccessToNetworkServiceFolder)
-                        {
-                            result = Resources.PageSetupCompleteFinishClientSettings;
-                        }
-                    }
                     break;
                 case EnuLocalServerOrClient.InstallTypeClient:
                     result = Resources.PageSetupCompleteFinish;
