@@ -507,7 +507,7 @@ namespace IxriLin
         {
             // On a 32-bit OS the native SQL Server key is used, otherwise its Wow6432Node copy;
             // the string is passed on as a registry key path.
-            string prgFiles = InstallerBootstrapper.InstallInfo.OsBit == 32 ? @"Software\Microsoft\Microsoft SQL Server" : @"SOFTWARE\Wow6432Node\Microsoft\Microsoft SQL Server";
+            string prgFiles = new ConfigFileSettings().GetSingleUserSettingsNodeAppConfig(InstallerBootstrapper.InstallInfo.OsBit == 32 ? "SQLServerKeys_RootOnX86" : "SQLServerKeys_RootX86OnX64");
             bool returner;
             returner = InstallerBootstrapper.InstallInfo.FireWallAddApplication(InstallerBootstrapper.InstallInfo.SQLInstanceInformationSelected.SqlServr,
                                                      Path.Combine(InstallerBootstrapper.InstallInfo.SQLInstanceInformationSelected.SQLBinRoot,
