@@ -1204,7 +1204,10 @@ namespace IxriLin.GUI.Dialogs
             catch (Exception exception1)
             {
                 // Any exception in the chain is shown to the user. ThreadIndex is not changed, so
-                // the same step is tried again on the next tick.
+                // the same step is tried again on the next tick. The timer is held while the box
+                // is open, so ticks do not stack more boxes behind it.
+                bool timerWasRunning = UpdateTimer.Enabled;
+                UpdateTimer.Stop();
                 MessageBox.Show(exception1.Data + @"
 
 " + exception1.Message + @"
@@ -1212,6 +1215,7 @@ namespace IxriLin.GUI.Dialogs
 " + exception1.Source + @"
 
 " + exception1.TargetSite);
+                UpdateTimer.Enabled = timerWasRunning;
             }
 
             // Step 6 is checked outside the try block. It turns the timer off and presses Next,
