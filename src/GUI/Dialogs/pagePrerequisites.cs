@@ -737,7 +737,12 @@ namespace IxriLin.GUI.Dialogs
                             bool result = dismLogCheck.CheckLogFileForErrors();
                             if (result)
                             {
-                                CheckForDotNet35RebootWindows8();
+                                // The prompt has already sent the page to Next and disposed the
+                                // timer, so the chain ends here.
+                                if (CheckForDotNet35RebootWindows8())
+                                {
+                                    return;
+                                }
                             }
                             else
                             {
