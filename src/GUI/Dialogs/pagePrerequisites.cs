@@ -515,18 +515,16 @@ namespace IxriLin.GUI.Dialogs
             bool check = false;
             DialogResult result = ShowMessageBox(message, caption, msgbtns);
 
-            // On Yes the page moves on only if the run-once reboot entry was set. Otherwise check
-            // stays false and nothing moves the page.
+            // On Yes the page moves on whether or not the run-once reboot entry was set, since the
+            // timer is gone and nothing else would move it.
             if (result == DialogResult.Yes)
             {
                 InstallerBootstrapper.InstallInfo.Log("CheckForRebootDirect:Result-YES", false);
-                if (InstallerBootstrapper.InstallInfo.RebootSetRunOnceInformationStartShutDown())
-                {
-                    InstallerBootstrapper.InstallInfo.ShowFinishDialogType = -1;
-                    this.PagePrerequisitesButtonClickEvent(enuButtonType.ButtonNext, out DialogOutput);
-                    ButtonToBeClicked = enuButtonType.ButtonNext;
-                    check = true;
-                }
+                InstallerBootstrapper.InstallInfo.RebootSetRunOnceInformationStartShutDown();
+                InstallerBootstrapper.InstallInfo.ShowFinishDialogType = -1;
+                this.PagePrerequisitesButtonClickEvent(enuButtonType.ButtonNext, out DialogOutput);
+                ButtonToBeClicked = enuButtonType.ButtonNext;
+                check = true;
             }
             else
             {
