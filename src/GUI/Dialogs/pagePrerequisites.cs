@@ -834,10 +834,11 @@ namespace IxriLin.GUI.Dialogs
                         }
 
                         InstallerBootstrapper.InstallInfo.ApplicationInstalling = EnuApplicationInstalling.ApplicationInstallingSqlupgrade;
-                        // If parameters cannot be set, the step stays at 2 and is retried on the
-                        // next tick while the timer runs.
+                        // If parameters cannot be set, the page ends as failed, as a failed upgrade
+                        // does.
                         if (!InstallerBootstrapper.InstallInfo.SQLServerUpgradeSetParameters())
                         {
+                            CheckPrerequisiteInstallationSuccessOutPut(false, false);
                             return;
                         }
 
