@@ -514,15 +514,15 @@ namespace IxriLin.PreRequisites
             {
                 if (oSInformation.DoesKeyExist(anEnu, dataItemToCheck))
                 {
-                    // Every existing key is checked, with no early exit. retval holds the result
-                    // of the last existing key, and it is only logged.
-                    retval = oSInformation.DoesKeyHaveValuesLogged(anEnu, dataItemToCheck, createValue);
+                    // Every existing key is checked and logged, with no early exit. retval is
+                    // true once any of them has values.
+                    retval = oSInformation.DoesKeyHaveValuesLogged(anEnu, dataItemToCheck, createValue) || retval;
                 }
                 InstallerBootstrapper.InstallInfo.Log("CheckForPossibleRegistryLocksPriorToBootStrapSQL :  " + dataItemToCheck + " : " + retval, false);
             }
             InstallerBootstrapper.InstallInfo.Log("CheckForPossibleRegistryLocksPriorToBootStrapSQL SQL : Final :" + retval, false);
 
-            return false;
+            return retval;
         }
 
         /// <summary>
