@@ -686,9 +686,9 @@ namespace IxriLin.GUI.Dialogs
                         InstallerBootstrapper.InstallInfo.ApplicationInstalling = EnuApplicationInstalling.ApplicationInstallingDotnet35;
                         SetLatestText(PreRequisitesList, "DotNet2.0 / DotNet3.x",
                             DotNet35Prerequisite.UnderInstallationText);
-                        // For example, OS 6.2 and 6.3 pass this test and use DISM. 6.1 takes the
-                        // package path below.
-                        if ((InstallerBootstrapper.InstallInfo.OsMajorVersion >= 6) && (InstallerBootstrapper.InstallInfo.OsMinorVersion >= 2))
+                        // For example, OS 6.2, 6.3 and 10.0 pass this test and use DISM. 6.1 takes
+                        // the package path below.
+                        if (new Version(InstallerBootstrapper.InstallInfo.OsMajorVersion, InstallerBootstrapper.InstallInfo.OsMinorVersion) >= new Version(6, 2))
                         {
                             InstallerBootstrapper.InstallInfo.Log("=====>Will use Dism to install DotNet3.5 on Win2012. Bootup Dism", true);
                             DotNet35Thread.Start();
@@ -725,8 +725,7 @@ namespace IxriLin.GUI.Dialogs
                     // found there (true) brings up the .NET reboot prompt. Otherwise the page is
                     // sent to finish as failed through step 6.
                     if ((InstallerBootstrapper.InstallInfo.Dotnet35Installedlocally == 0) &&
-                        (InstallerBootstrapper.InstallInfo.OsMajorVersion >= 6) &&
-                        (InstallerBootstrapper.InstallInfo.OsMinorVersion >= 2) &&
+                        (new Version(InstallerBootstrapper.InstallInfo.OsMajorVersion, InstallerBootstrapper.InstallInfo.OsMinorVersion) >= new Version(6, 2)) &&
                         (InstallerBootstrapper.InstallInfo.ApplicationInstalling == EnuApplicationInstalling.ApplicationInstallingDotnet35))
                     {
                         Dism dismLogCheck = new Dism();
@@ -1283,7 +1282,7 @@ namespace IxriLin.GUI.Dialogs
             {
                 InstallerBootstrapper.InstallInfo.Log(
                     $"InstallInformation.main.OsMajorVersion [{InstallerBootstrapper.InstallInfo.OsMajorVersion}], InstallInformation.main.OsMinorVersion  [{InstallerBootstrapper.InstallInfo.OsMinorVersion}]");
-                if ((InstallerBootstrapper.InstallInfo.OsMajorVersion >= 6) && (InstallerBootstrapper.InstallInfo.OsMinorVersion >= 2))
+                if (new Version(InstallerBootstrapper.InstallInfo.OsMajorVersion, InstallerBootstrapper.InstallInfo.OsMinorVersion) >= new Version(6, 2))
                 {
                     InstallerBootstrapper.InstallInfo.Log("**********UseDism");
                     ConfigIniHandling configFile = new ConfigIniHandling();
