@@ -483,21 +483,21 @@ namespace IxriLin.GUI.Dialogs
         }
 
         /// <summary>
-        /// The message parts are appended as resource keys, not looked up. Two new lines separate
-        /// the first part from the second, and one separates the reboot part.
+        /// Two new lines separate the first part of the message from the second, and one
+        /// separates the reboot part.
         /// </summary>
         public bool CheckForDotNet35RebootWindows8()
         {
             StringBuilder textToshow = new StringBuilder();
-            textToshow.Append("Dlg_pagePrerequisites.DotNet35FileWriteErrorMessage1");
+            textToshow.Append(CultureAndLanguage.Get("Dlg_pagePrerequisites.DotNet35FileWriteErrorMessage1"));
             textToshow.Append(Environment.NewLine);
             textToshow.Append(Environment.NewLine);
-            textToshow.Append("Dlg_pagePrerequisites.DotNet35FileWriteErrorMessage2");
+            textToshow.Append(CultureAndLanguage.Get("Dlg_pagePrerequisites.DotNet35FileWriteErrorMessage2"));
             textToshow.Append(Environment.NewLine);
-            textToshow.Append("Dlg_pagePrerequisites.RebootMessageDotNetInstallation1");
+            textToshow.Append(CultureAndLanguage.Get("Dlg_pagePrerequisites.RebootMessageDotNetInstallation1"));
 
             bool rebootSetRunOnceInformationStartShutDownSetFlag =
-                CheckForRebootDirect(textToshow.ToString(), "Dlg_pagePrerequisites.RebootCaption",
+                CheckForRebootDirect(textToshow.ToString(), CultureAndLanguage.Get("Dlg_pagePrerequisites.RebootCaption"),
                     MessageBoxButtons.YesNo);
             return rebootSetRunOnceInformationStartShutDownSetFlag;
         }

@@ -41,10 +41,10 @@ namespace IxriLin.GUI.Dialogs
 			tValues[0, 1] = InstallerBootstrapper.InstallInfo.ProductName;
 			lblHeaderDescription.Text = InstallerBootstrapper.InstallInfo.FormatInstallationText(CultureAndLanguage.Get("lblStandOrCustDescription"), tValues);
 
-			StandardRadioButton.Text = StandardRadioButton.Text ;
-			StandardSettingsTextBox.Text = StandardSettingsTextBox.Text;
-			CustomRadioButton.Text = CustomRadioButton.Text;
-			CustomSettingsTextBox.Text = CustomSettingsTextBox.Text;
+			StandardRadioButton.Text = CultureAndLanguage.Get("lblStandOrCustStandard");
+			StandardSettingsTextBox.Text = CultureAndLanguage.Get("lblStandOrCustStandardDescription");
+			CustomRadioButton.Text = CultureAndLanguage.Get("lblStandOrCustCustom");
+			CustomSettingsTextBox.Text = CultureAndLanguage.Get("lblStandOrCustCustomDescription");
 			NavigateLabel.Text = CultureAndLanguage.Get("lblGoOrBackInDialog");
 
 			// The radio buttons reflect any earlier choice, so returning to this page keeps it.
